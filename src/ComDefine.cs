@@ -197,6 +197,7 @@ namespace QuataTix
             /// オープンリトライ、オープンタイムアウト無し。
             /// </summary>
             NOAMAL            = 0x00,           // ﾘﾄﾗｲ無し、ﾀｲﾑｱｳﾄ無し
+            NO_RETRY          = NOAMAL,
             /// <summary>
             /// オープンリトライ有効、オープンタイムアウト無し。
             /// </summary>
@@ -612,6 +613,17 @@ namespace QuataTix
             GET_FW_VER_FAIL_ERROR              = 0x0000FF01,    // EFPﾌｧｰﾑｳｪｱ情報取得失敗
             APL_NOT_SUPPORT_FW_ERROR           = 0x0000FF02,    // ﾌｧｰﾑｳｪｱ機器不一致
             APL_NOT_SUPPORT_EFP_TYPE_ERROR     = 0x0000FF03,    // (EFP情報ﾌｧｲﾙ)機器不一致
+
+            COM_CONN_ERROR                     = COM_OPEN_ERROR,                 // 接続失敗
+            COMPORT_SETTING_ERROR              = COM_SETTING_ERROR,              // ポート設定・オープン失敗
+            DATA_READ_ERROR                    = GET_FW_VER_FAIL_ERROR,          // EFP情報読込失敗
+            FW_NOT_SAME_EFP_ERROR              = APL_NOT_SUPPORT_EFP_TYPE_ERROR, // FWファイルと機器の不一致
+            APL_NOT_SUPPORT_FW_VER_ERROR       = APL_NOT_SUPPORT_FW_ERROR,       // FWバージョンが古い
+            DOWNLOAD_CANCEL_ERROR              = USER_CANCEL_ERROR,              // ダウンロードキャンセル
+            FILE_NOT_SELECTED                  = FILE_NAME_NON_ERROR,            // ファイル未選択
+            PBT_FILE_NAME_INCORRECT            = FILE_NAME_NON_USE_CHA_ERROR,    // PBTファイル名に使用不可文字
+            NONE                               = NO_ERROR,
+            NORMAL                             = NO_ERROR,
 
             UNDEF_ERROR                        = 0x0000FFFF     // 未定義
         } // public enum ( int ) ERR_CODE

@@ -474,5 +474,119 @@ namespace QuataTix
         public const byte AREA_INFO_DF      = 2;
         public const byte AREA_INFO_UB      = 3;
         public const byte AREA_INFO_NUM     = 4;  //エリアの数
+
+        // FileExChang.CheckProgramFile の結果
+        public static class PROGRAM_FILE_CHECK_RESULT
+        {
+            public const ComDefine.ERR_CODE SUCCESS = ComDefine.ERR_CODE.NO_ERROR;
+        }
+
+        public enum ERR_CODE : uint
+        {
+            FILE_BIN_FILENAME_CHAR_ERR = ComDefine.ERR_CODE.FILE_NAME_NON_USE_CHA_ERROR,
+        }
+
+        // .fzwファイルのファームウェア種別
+        public const string FZW_FILE_VER_FW_TYPE_ALL  = "Type-ALL";
+        public const string FZW_FILE_VER_FW_TYPE_RX   = "Type-RX";
+        public const string FZW_FILE_VER_FW_TYPE_R8C  = "Type-R8C";
+        public const string FZW_FILE_VER_FW_TYPE_RL78 = "Type-RL78";
+        public const string FZW_FILE_VER_FW_TYPE_RA   = "Type-RA";
+
+        // 更新情報ファイル(LC2.info)のタグ
+        public const string INFOFILE_TAG_NAME        = "Name";
+        public const string INFOFILE_TAG_NAME_APP    = "EFP-LC2_Download_Manager";
+        public const string INFOFILE_TAG_NAME_R8C    = "EFP-LC2_Type-R8C";
+        public const string INFOFILE_TAG_NAME_RL78   = "EFP-LC2_Type-RL78";
+        public const string INFOFILE_TAG_NAME_RX     = "EFP-LC2_Type-RX";
+        public const string INFOFILE_TAG_NAME_RA     = "EFP-LC2_Type-RA";
+        public const string INFOFILE_TAG_UPDATE_TYPE = "UpDateType";
+        public const string INFOFILE_TAG_VER         = "Ver";
+        public const string INFOFILE_TAG_FIRST_JP    = "FileName1";
+        public const string INFOFILE_TAG_SECONDS_JP  = "FileName2";
+        public const string INFOFILE_TAG_FIRST_EN    = "FileName1e";
+        public const string INFOFILE_TAG_SECONDS_EN  = "FileName2e";
+        public const string INFOFILE_TAG_FILENAME    = "FileName";
+
+        // PBT作成画面の定数 (製品リストの値と対応)
+        public enum FUNCTION
+        {
+            NONEFUNCTION = 0,
+            SUBTYPE = 1, ADDTYPE = 2, CRCTYPE = 3,
+            ACCWINDOW1 = 1, ACCWINDOW2 = 2, ACCWINDOW3 = 3,
+            ID4DATAFUNC = 2, ID16DATAFUNC8 = 3, ID8DATAFUNC0 = 4,
+            LOW_CODE = 1, MIDDLE_CODE = 2, LOWMIDDLE_CODE = 3,
+            SERIAL_PROGRAMMING_1 = 1, SERIAL_PROGRAMMING_2 = 2, SERIAL_PROGRAMMING_3_RA4M = 3,
+            TMOPTION = 1,
+            OPTION_SETTING = 2,
+        }
+
+        // メモリマップ表の行種別
+        public enum TYPE
+        {
+            TREEVIEW_PARENT_01_CODEBLOCK = 0,
+            TREEVIEW_CHILD_01_CODEBLOCK = 1,
+            TREEVIEW_CHILD_02_CODEBLOCK = 2,
+            TREEVIEW_CHILD_03_DATAFLASH = 3,
+            TREEVIEW_CHILD_04_DATAFLASH = 4,
+            TREEVIEW_CHILD_05_USERBOOT = 5,
+            TREEVIEW_CHILD_DISABLE_CODEBLOCK = 9,
+        }
+
+        public enum FILE_NO { FILE_1 = 0, FILE_2, FILE_3, FILE_4, FILE_5, FILE_6 }
+
+        public static class LockType
+        {
+            public const int eLOCKBIT_OFF = 0;
+        }
+
+        public static class EraseType
+        {
+            public static class TYPE
+            {
+                public const int eERASE_NONE = 0;
+                public const int eERASE_BLOCK = 1;
+                public const int eERASE_CONTIBLOCK = 2;
+                public const int eERASE_BLOCK_WITH_MARGIN = 3;
+            }
+        }
+
+        public static class EraseTargetArea
+        {
+            public static class TARGET
+            {
+                public const int eTARGET_CODE = 1;
+                public const int eTARGET_DATA = 2;
+                public const int eTARGET_UBOOT = 3;
+            }
+        }
+
+        public static class EraseContiSetting
+        {
+            public static class TYPE
+            {
+                public const int eERASE_CONTIBLOCK_OFF = 0;
+                public const int eERASE_CONTIBLOCK_ON = 1;
+            }
+        }
+
+        public static class VerifyType
+        {
+            public static class TYPE
+            {
+                public const int eVERIFY_NONE = 0;
+            }
+        }
+
+        public static class ChecksumType
+        {
+            public static class TYPE
+            {
+                public const int eCHECKSUM_NONE = 0;
+                public const int eCHECKSUM_TYPE1 = 1;
+                public const int eCHECKSUM_TYPE2 = 2;
+                public const int eCHECKSUM_TYPE3 = 3;
+            }
+        }
     }
 }

@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using static QuataTix.PBT_file;
 using static QuataTix.Define;
 
 namespace QuataTix

@@ -4,7 +4,6 @@ using System.Text;
 using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Windows.Forms;
 
 namespace QuataTix

@@ -1,6 +1,4 @@
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Taskbar;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using System;
 using System.Management;
 using System.IO;

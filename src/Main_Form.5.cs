@@ -1,4 +1,3 @@
-using QuataTix.CommandGenerate;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.IO.Ports;

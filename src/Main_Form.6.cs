@@ -19,38 +19,16 @@ namespace QuataTix
     {
         #region クラス受け渡し用共有メンバー
 
-        /// <summary>
-        /// MCU情報クラス
-        /// </summary>
-        public Define.MCU_INFOMATION mcu_information;
         #endregion
 
         #region フォーム受け渡し用共有メンバー
 
-        /// <summary>
-        /// 前回読み込んだファイル場所情報格納用
-        /// </summary>
-        public string InportFileFolder;
 
-        /// <summary>
-        /// 前回PBTファイルを登録した場所情報
-        /// </summary>
-        public string PBTFileFolder;
 
-        /// <summary>
-        /// 前回Uploadファイル作成した場所情報
-        /// </summary>
-        public string UpLoadFileFolder;
 
-        /// <summary>
-        /// 前回projectファイルを作成した場所情報
-        /// </summary>
-        public string ProjectFileFolder;
 
-        public Define.INI_FILE_INFO Ini_File_Info;
-        public Define.PRJ_FILE_INFO Project_File;
 
-        public int PBT_RegistrationStatus;   // PBTファイルの登録状態
+
         #endregion
 
         #region フォームのコントロールメンバー
@@ -69,16 +47,6 @@ namespace QuataTix
         private CheckBox checkBox_Editing;
         private ToolStripMenuItem Upload_ToolStripMenuItem;
         private ToolStripMenuItem FileCheckSumCalc_ToolStripMenuItem;
-        public OpenFileDialog ofd;
-        public string Project_FileName;
-        public Define.PROGRAM_FILES[] Program_Files;
-        public ToolStripMenuItem HisProjectAsMenuItem;
-        public ToolStripMenuItem OldProjectAsMenuItem1;
-        public ToolStripMenuItem OldProjectAsMenuItem2;
-        public ToolStripMenuItem OldProjectAsMenuItem3;
-        public ToolStripMenuItem OldProjectAsMenuItem4;
-        public ToolStripMenuItem OldProjectAsMenuItem5;
-        public ToolStripMenuItem exitMenuItem;
 
         // プロジェクト保存
         private void SaveProject()

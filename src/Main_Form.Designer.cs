@@ -756,5 +756,76 @@ namespace QuataTix
 
     #endregion
 
+    private System.ComponentModel.IContainer components = null;
+    private System.Windows.Forms.ComboBox comboBox_DownLoadType;
+    private System.Windows.Forms.TextBox textBox_log;
+    private System.Windows.Forms.Button button_StartDownload;
+    private System.Windows.Forms.TextBox textBox_EFP_Type;
+    private System.Windows.Forms.Label label4;
+    private System.Windows.Forms.Label label2;
+    private System.Windows.Forms.MenuStrip menuStrip1;
+    private System.Windows.Forms.ToolStripMenuItem NewProject_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem SaveProject_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem Open_Project_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator;
+    private System.Windows.Forms.ToolStripMenuItem Setting_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem EfpSecureSettting_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem EfpBuzzerSetting_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem UpdateSetting_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem Help_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem SwUpdate_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem FwUpdate_ToolStripMenuItem;
+    private System.Windows.Forms.ToolStripMenuItem Hp_ToolStripMenuItem;
+    private System.Windows.Forms.Label label7;
+    private System.Windows.Forms.Label label9;
+    private System.Windows.Forms.TextBox textBox_VddSetting;
+    private System.Windows.Forms.Button button_PBTExecution;
+    private System.Windows.Forms.Button button_MakePbt;
+    private System.Windows.Forms.Button button_ReferencePbtFile;
+    private System.Windows.Forms.Label label_PbtFile;
+    private System.Windows.Forms.Label label18;
+    private System.Windows.Forms.Label label13;
+    private System.Windows.Forms.ComboBox comboBox_Group;
+    private System.Windows.Forms.Label label14;
+    private System.Windows.Forms.Label label15;
+    private System.Windows.Forms.Label label16;
+    private System.Windows.Forms.Label label_ProgramFiles;
+    private System.Windows.Forms.Label label3;
+    private System.Windows.Forms.CheckBox checkBox_Release6;
+    private System.Windows.Forms.CheckBox checkBox_Release4;
+    private System.Windows.Forms.CheckBox checkBox_Release2;
+    private System.Windows.Forms.CheckBox checkBox_Release5;
+    private System.Windows.Forms.CheckBox checkBox_Release3;
+    private System.Windows.Forms.CheckBox checkBox_Release1;
+    private System.Windows.Forms.GroupBox groupBox_TargetMCU;
+    private System.Windows.Forms.Label label_COMPort;
+    private System.Windows.Forms.TextBox textBox_COM;
+    private System.Windows.Forms.Button button_COMSetting;
+    private System.Windows.Forms.GroupBox groupBox_COMPortSetting;
+    private System.Windows.Forms.TextBox textBox_FwVersion;
+    private System.Windows.Forms.Label label_FwVersion;
+    private System.Windows.Forms.Button button_LogClear;
+    private System.Windows.Forms.Button button_ProgramFileRegistration1;
+    private System.Windows.Forms.Button button_ProgramFileRegistration2;
+    private System.Windows.Forms.Button button_ProgramFileRegistration3;
+    private System.Windows.Forms.Button button_ProgramFileRegistration4;
+    private System.Windows.Forms.Button button_ProgramFileRegistration5;
+    private System.Windows.Forms.Button button_ProgramFileRegistration6;
+    private System.Windows.Forms.CheckBox checkBox_HxwFileSave;
+    private System.Windows.Forms.Label label_ProgramFileName1;
+    private System.Windows.Forms.Label label_ProgramFileName2;
+    private System.Windows.Forms.Label label_ProgramFileName3;
+    private System.Windows.Forms.Label label_ProgramFileName4;
+    private System.Windows.Forms.Label label_ProgramFileName5;
+    private System.Windows.Forms.Label label_ProgramFileName6;
+    private System.Windows.Forms.Button button_ShowDetails;
+    private System.Windows.Forms.Panel panel_ProgramFiles;
+    private System.Windows.Forms.CheckBox checkBox_ProgramFilesView;
+    private System.Windows.Forms.Panel panel_Others;
+    private System.Windows.Forms.Button button_LogDisplay;
+    private System.Windows.Forms.Button button_ReleasePbtFile;
+    private System.Windows.Forms.Label label_Update;
+    private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+
 	}
 }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Diagnostics;
 using System.Xml.Linq;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using GalsarenLib;
 using System;
 using System.Globalization;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 using System;
-using QuataTix.Define;
+using static QuataTix.Define;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

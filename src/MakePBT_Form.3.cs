@@ -502,7 +502,7 @@ namespace QuataTix
                 if (string.IsNullOrEmpty(ScriptFileName) || string.IsNullOrEmpty(Path.GetFileName(ScriptFileName)))
                 {
                     // The error code is recorded for the caller in addition to the message box.
-                    m_LcComHandler.SetErrorCode(ComDefine.ERR_CODE.FILE_NOT_SELECTED);
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NOT_SELECTED);
                     MessageBox.Show(Properties.Resources.ERR_MSG_ファイルを選択してください, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -510,7 +510,7 @@ namespace QuataTix
                 //ファイル名使用できない文字が含まれている場合
                 if (GlobalUtilities.HasInvalidFileNameChars(Path.GetFileName(ScriptFileName)))
                 {
-                    m_LcComHandler.SetErrorCode(ComDefine.ERR_CODE.PBT_FILE_NAME_INCORRECT);
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.PBT_FILE_NAME_INCORRECT);
                     MessageBox.Show(Properties.Resources.ERR_MSG_ファイル名に使用できない文字が含まれています + Environment.NewLine + Properties.Resources.ERR_MSG_次の文字はファイル名に使用できません + Environment.NewLine + Properties.Resources.ERR_MSG_ファイル名禁止文字, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.IO;
 using System.Management;
 using System.Windows.Forms;
-using Define;
+using static QuataTix.Define;
 using QuataTix.Properties;
 namespace QuataTix
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using static QuataTix.Define;
-using GalsarenLib;
 using System.IO;
 using System.Globalization;
 

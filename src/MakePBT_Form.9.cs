@@ -13,22 +13,6 @@ namespace QuataTix
     /// </summary>
     public partial class MakePBT_Form : Form
     {
-        /// <summary>
-        /// MCU情報
-        /// </summary>
-        public Define.MCU_INFOMATION mcu_information;
-        /// <summary>
-        /// PBT情報
-        /// </summary>
-        public Define.PBT_RETURN_VALUE pbt_ReturnValue;
-        /// <summary>
-        /// ユーザROM数
-        /// </summary>
-        public int total_count;
-        /// <summary>
-        /// 戻り値
-        /// </summary>
-        public string ReturnValue;
 
         /// <summary>
         /// 型情報からテキストボックスをクリアする

@@ -1,33 +1,9 @@
-using QuataTix.Common;
-using QuataTix.NameSpace_LC2_Command;
-using QuataTix.NameSpace_LC2_Command.commandclass;
-using LC2_PBT.Analysis;
-using LC2_PBT.CodeCheck;
-using LC2_PBT.CommandClass;
-using LC2_PBT.CSV;
-using LC2_PBT.DestinationTarget;
-using LC2_PBT.ErrorManager;
-using LC2_PBT.Extensions;
-using LC2_PBT.LogManager;
-using LC2_PBT.NameSpace;
-using LC2_PBT.Optionals;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO.Ports;
 using System.Management;
 using System.Windows.Forms;
-using static QuataTix.NameSpace_LC2_Command.commandclass.CheckCode;
-using static LC2_PBT.CommandClass.PBTManager;
-using static LC2_PBT.CSV.HandleCsv;
-using static LC2_PBT.DestinationTarget.McuUtility;
-using static LC2_PBT.ErrorManager.ErrorManager;
-using static LC2_PBT.Extensions.CommonExtension;
-using static LC2_PBT.LogManager.LogManager;
-using static LC2_PBT.NameSpace.McuNameSpace;
-using static LC2_PBT.NameSpace.CommonMethodsNameSpace;
-using static LC2_PBT.NameSpace.TreeViewNameSpace;
-using static LC2_PBT.Optionals.OptionalMethod;
 
 namespace QuataTix {
     public partial class MakePBT_Form : Form {
