@@ -132,13 +132,13 @@ namespace QuataTix
 					// チェックサム値の入力チェック
 					if (string.IsNullOrEmpty(this.textBox_CheckSumDataFlashValue.Text))
 					{
-						MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_x領域のチェックサム値を入力してください, "Data Flas"), Properties.Resources.ERR_MSG_エラー_基本, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_x領域のチェックサム値を入力してください, "Data Flash"), Properties.Resources.ERR_MSG_エラー_基本, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}
 					// 値取得
 					if (!UInt32.TryParse(textBox_CheckSumDataFlashValue.Text, NumberStyles.HexNumber, null, out u32CheckSumVal))
 					{
-						MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_x領域のチェックサム値を確認してください, "Data Flas"), Properties.Resources.ERR_MSG_エラー_基本, MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_x領域のチェックサム値を確認してください, "Data Flash"), Properties.Resources.ERR_MSG_エラー_基本, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}
 					strCheckSumVal = string.Format("{0:X08}", u32CheckSumVal);
@@ -312,7 +312,7 @@ namespace QuataTix
 					{
 						// HEX形式ファイルをHxw形式ファイルへ変換
 						// Hxw.tmpファイルパス作成
-						string strAppData_TempFolder = Path.Combine(Define.AppDataFolderDir + "temp");
+						string strAppData_TempFolder = Path.Combine(Define.AppDataFolderDir, "temp");
 						if (!Directory.Exists(strAppData_TempFolder))
 						{
 							Directory.CreateDirectory(strAppData_TempFolder);
