@@ -10,5 +10,9 @@ if [ -z "${DISPLAY:-}" ]; then
   sleep 1
 fi
 export MONO_IOMAP=all
+# The device stand-in and the preload library that lets Mono's SerialPort open its pseudo-terminal.
+gcc -shared -fPIC -O2 -o "$here/stubs/ptyfix/libptyfix.so" "$here/stubs/ptyfix/ptyfix.c" -ldl
+dotnet build "$here/stubs/EfpDevice/EfpDevice.csproj" -nologo -v q
+export LD_PRELOAD="$here/stubs/ptyfix/libptyfix.so"
 cd "$here/tests/QuataTix.Tests"
 dotnet test -nologo "$@"

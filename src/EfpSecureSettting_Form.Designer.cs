@@ -168,7 +168,6 @@ namespace QuataTix
 			this.dataGridView_SecureLevelDescripter.RowsDefaultCellStyle = dataGridViewCellStyle5;
 			this.dataGridView_SecureLevelDescripter.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Yu Gothic UI", 10F);
 			this.dataGridView_SecureLevelDescripter.RowTemplate.Height = 21;
-			this.dataGridView_SecureLevelDescripter.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullColumnSelect;
 			this.dataGridView_SecureLevelDescripter.ShowCellErrors = false;
 			this.dataGridView_SecureLevelDescripter.ShowCellToolTips = false;
 			this.dataGridView_SecureLevelDescripter.ShowEditingIcon = false;
@@ -245,6 +244,7 @@ namespace QuataTix
 			this.Column_Level2.ReadOnly = true;
 			this.Column_Level2.Resizable = System.Windows.Forms.DataGridViewTriState.False;
 			this.Column_Level2.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+			this.dataGridView_SecureLevelDescripter.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullColumnSelect;
 			// 
 			// label_SecureId
 			// 

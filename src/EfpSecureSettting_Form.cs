@@ -151,7 +151,7 @@ namespace QuataTix
 			
 			//dgvの全てのCellの選択を解除
 			dgv.CurrentCell = null;
-			dgv.FirstDisplayedCell = null;
+			// FirstDisplayedCell is not set to null: .NET ignores null there, Mono throws.
 			dgv.ClearSelection();
 
 			//DataGridViewのHeight, Widthの合計を計算
