@@ -554,8 +554,9 @@ namespace QuataTix
                 }
                 else
                 {
-                    // On a failed conversion the handler's error code is returned, so the caller's
-                    // check sees the same failure.
+                    // On a failed conversion a format error is set in the handler and returned, so the
+                    // caller's check sees the same failure.
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_FORMAT_ERROR);
                     return (ComDefine.ERR_CODE)m_LcComHandler.GetErrorCode();
                 }
             }

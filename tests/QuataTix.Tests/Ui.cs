@@ -47,6 +47,8 @@ namespace QuataTix.Tests
 
         static void Poll()
         {
+            // Mono shows the same form again when a file dialog is reused.
+            seen.RemoveWhere(x => x.IsDisposed || !x.Visible);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Modal || f.InvokeRequired || !f.Visible || seen.Contains(f)) continue;
