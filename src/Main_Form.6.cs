@@ -279,8 +279,8 @@ namespace QuataTix
                     }
                 }
                 // A different last project sets 2, which forces the save prompt even if the
-                // folders also differ.
-                if (Ini_File_Info.LAST_PRJ != Project_FileName)
+                // folders also differ. A file without LAST_PRJ compares as no project.
+                if ((Ini_File_Info.LAST_PRJ ?? "") != Project_FileName)
                 {// 差異あり
                     check_r = 2;
                 }

@@ -453,6 +453,7 @@ namespace QuataTix
                             if (File_Yes_No == 1)
                             {
                                 MessageBox.Show(string.Format(Resources.ERR_MSG_プログラムファイルxは更新されています + System.Environment.NewLine + Resources.ERR_MSG_PBT簡易作成は無効化されます, 6), Resources.ERR_MSG_ワーニング, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                ente_file = "";	// PBT除去
                                 File_Yes_No = 0;	// PBT簡易作成を無効にする為
                                 this.PBT_RegistrationStatus = 0;
                             }
