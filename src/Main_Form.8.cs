@@ -135,6 +135,7 @@ namespace QuataTix
                 {
                     //Check updated
                     Ini_File_Info.UPDATE_NOW_STATE_INFO = "0";
+                    SaveIniFile();
                     if (NetworkInterface.GetIsNetworkAvailable())
                     {
                         UpdateConfirmation();

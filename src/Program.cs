@@ -29,6 +29,11 @@ namespace QuataTix
             	// mutex so a later launch can start.
             	try
             	{
+            		// The web site address may be set by the appSettings key HP_Address in
+            		// LC2DownloadManager.exe.config; absent or empty keeps Define's own address.
+            		string hpAddress = System.Configuration.ConfigurationManager.AppSettings["HP_Address"];
+            		if (!string.IsNullOrEmpty(hpAddress)) Define.HP_Address = hpAddress;
+
             		Application.EnableVisualStyles();
             		Application.SetCompatibleTextRenderingDefault(false);
 

@@ -88,6 +88,7 @@ namespace QuataTix
                 {
                     ReturnValue =  "1,1";
                 }
+                this.Close();
             }
    
         }
