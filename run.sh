@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the program the way a user runs it: builds it if needed, starts Xvfb when there is no display,
+# Starts the program the way a user runs it: builds it (incrementally), starts Xvfb when there is no display,
 # and runs it under Mono from the folder that holds Devices.xml and the product lists.
 #   ./run.sh                 the program alone
 #   ./run.sh --device COM5   also the EFP-LC2 device stand-in on a pseudo-terminal named COM5
@@ -15,7 +15,7 @@ while [ $# -gt 0 ]; do
     *) echo "usage: $0 [--device COMn] [--site]" >&2; exit 2 ;;
   esac
 done
-[ -f "$out/LC2DownloadManager.exe" ] || dotnet build "$here/src/QuataTix.csproj" -nologo -v q
+dotnet build "$here/src/QuataTix.csproj" -nologo -v q
 if [ -z "$DISPLAY" ]; then
   Xvfb :77 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   export DISPLAY=:77
@@ -59,4 +59,5 @@ sed -i "s|key=\"HP_Address\" value=\"[^\"]*\"|key=\"HP_Address\" value=\"$addres
 ( while kill -0 $$ 2>/dev/null; do sleep 1; done; [ -z "$server" ] || kill $server || true
   sed -i "s|key=\"HP_Address\" value=\"[^\"]*\"|key=\"HP_Address\" value=\"$old\"|" "$config" ) >/dev/null 2>&1 &
 export MONO_IOMAP=all
+export FONTCONFIG_FILE="$here/src/fonts.conf"
 exec mono LC2DownloadManager.exe
