@@ -815,7 +815,8 @@ namespace QuataTix
                     ScriptCommandtmp += allSetting_3;
                 }
             }
-            else if (!checkBox_AllBlankCheck.Checked)
+            // RA has no whole-area command: "All areas" has ticked every row, so RA takes the row path.
+            else if (!checkBox_AllBlankCheck.Checked || mcu_information.FamilyName == "RA")
             {
                 //RX
                 string blank_type = "";

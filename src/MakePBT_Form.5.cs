@@ -256,7 +256,8 @@ namespace QuataTix
                     return;
                 }
             }
-            else if (!this.checkBox_AllErase.Checked)
+            // RA has no whole-area command: "All areas" has ticked every row, so RA takes the row path.
+            else if (!this.checkBox_AllErase.Checked || this.mcu_information.FamilyName == "RA")
             {
                 for (int l = 0; l < this.total_count; l++)
                 {

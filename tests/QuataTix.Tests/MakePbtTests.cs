@@ -362,6 +362,30 @@ namespace QuataTix.Tests
         }
 
         [Fact]
+        public void MakePbt_RaAllAreasErasesAndBlankChecksEveryBlock()
+        {
+            // RA4M1: code flash 2K x 128 from 0, data flash 1K x 8 from 40100000h; block-with-margin
+            // erase names each block by its end address. RA has no whole-area command of its own.
+            string dir = Ui.TempDir("pbt-ra-all");
+            var form = OpenProject(dir, "RA,RA,R7FA4M1AB3CFP");
+            try
+            {
+                string pbt = Path.Combine(dir, "ra.pbt");
+                Make(form, pbt, d => Check(d, "checkBox_Erase", "checkBox_AllErase", "checkBox_BlankCheck", "checkBox_AllBlankCheck"));
+
+                Func<int, long, long, string> blocks = (count, start, size) =>
+                    string.Concat(Enumerable.Range(1, count).Select(i => "e," + (start + i * size - 1).ToString("X8") + ",1\n"));
+                Assert.Equal(Script("ra.pbt", "RA/RA4M1/R7FA4M1AB3CFP", "70",
+                    ";Baud rate Setting Command: 0(9,600[bps])\ns2=0\n",
+                    ";Mode Entry Command: \nm,oco,1\n",
+                    ";ID Code Check Command\ni,0,FFFFFFFFFFFFFFFFFFFFFFFFFFFFFFFF,1\n",
+                    ";Erase Command(Data Flash)\n" + blocks(8, 0x40100000, 0x400) + "\n;Erase Command(Code Flash)\n" + blocks(128, 0, 0x800),
+                    ";Blank Check Command\nb,00000000,40101FFF\n"), Written(pbt));
+            }
+            finally { Ui.Close(form); }
+        }
+
+        [Fact]
         public void Making_RefusesEmptyReadFileNameWrongIdLengthAndClockOutOfRange()
         {
             string dir = Ui.TempDir("pbt-checks");
