@@ -172,6 +172,9 @@ namespace QuataTix.Tests
                     Assert.Equal(new[] { Port }, listed);
                     Assert.Equal(Port, form.ComPortName);
                     Assert.Equal("EFP-LC2 Type-ALL Ver.1.02.00", C<TextBox>(form, "textBox_FwVersion").Text);
+                    // The COM port group shows the whole of both texts.
+                    foreach (var box in new[] { C<TextBox>(form, "textBox_COM"), C<TextBox>(form, "textBox_FwVersion") })
+                        Assert.InRange(TextRenderer.MeasureText(box.Text, box.Font).Width, 1, box.ClientSize.Width);
                 }
                 finally { Ui.Close(form); }
             }
