@@ -22,7 +22,8 @@ namespace QuataTix.Tests
         /// <summary>"caption: text" of each message box, the title of each other dialog, in order.</summary>
         public static readonly List<string> Shown = new List<string>();
         static readonly Queue<Func<Form, bool>> handlers = new Queue<Func<Form, bool>>();
-        static readonly HashSet<Form> seen = new HashSet<Form>();
+        /// <summary>The modal forms answered, with the time of the answer.</summary>
+        static readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
         [ThreadStatic] static System.Windows.Forms.Timer timer;
 
         /// <summary>Clears the queue and Shown, and starts the timer on this thread.</summary>
@@ -48,11 +49,18 @@ namespace QuataTix.Tests
         static void Poll()
         {
             // Mono shows the same form again when a file dialog is reused.
-            seen.RemoveWhere(x => x.IsDisposed || !x.Visible);
+            foreach (Form f in seen.Keys.Where(x => x.IsDisposed || !x.Visible).ToList()) seen.Remove(f);
+            // A dialog that its answer left open would keep the test waiting for ever: it is closed, and Close fails the test.
+            foreach (Form f in seen.Where(x => DateTime.Now - x.Value > TimeSpan.FromSeconds(30)).Select(x => x.Key).ToList())
+            {
+                Shown.Add("left open: " + f.Text);
+                seen[f] = DateTime.MaxValue;
+                f.BeginInvoke((Action)(() => f.DialogResult = DialogResult.Cancel));
+            }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Modal || f.InvokeRequired || !f.Visible || seen.Contains(f)) continue;
-                seen.Add(f);
+                if (!f.Modal || f.InvokeRequired || !f.Visible || seen.ContainsKey(f)) continue;
+                seen[f] = DateTime.Now;
                 string text = MessageText(f);
                 Shown.Add(text == null ? f.Text : f.Text + ": " + text);
                 var handler = handlers.Count > 0 ? handlers.Dequeue() : null;
@@ -212,6 +220,7 @@ namespace QuataTix.Tests
             Pump(50);
             handlers.Clear();
             form.Dispose();
+            if (Shown.Any(s => s.StartsWith("left open: "))) throw new InvalidOperationException(string.Join("\n", Shown));
         }
     }
 }
