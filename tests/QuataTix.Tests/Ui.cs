@@ -221,7 +221,7 @@ namespace QuataTix.Tests
             handlers.Clear();
             form.Dispose();
             // Fonts and graphics left by the test are finalized here, not while the next test draws: libgdiplus
-            // was seen to corrupt its heap now and then when a finalizer freed a font during drawing.
+            // was seen to corrupt its heap now and then when a finalizer freed a font.
             GC.Collect();
             GC.WaitForPendingFinalizers();
             if (Shown.Any(s => s.StartsWith("left open: "))) throw new InvalidOperationException(string.Join("\n", Shown));
