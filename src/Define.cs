@@ -454,7 +454,7 @@ namespace QuataTix
         public const int R8C_COM_DEFMIN   = (int)LC2_COM.COM_9600;
         public const int R8C_COM_DEFMAX   = (int)LC2_COM.COM_500000;
 
-        public const int RL78_COM_DEFAULTS = (int)LC2_COM.COM_9600;
+        public const int RL78_COM_DEFAULTS = (int)LC2_COM.COM_115200;
         public const int RL78_COM_DEFMIN   = (int)LC2_COM.COM_115200;
         public const int RL78_COM_DEFMAX   = (int)LC2_COM.COM_500000;
 
