@@ -114,7 +114,7 @@ namespace QuataTix
             }
 
             // Integer division truncates: 37 of 200 gives 3700 / 200 = 18%.
-            int nPercentage = ((nProgress * 100) / progressBar.Maximum);
+            int nPercentage = (progressBar.Maximum > 0) ? ((nProgress * 100) / progressBar.Maximum) : 100;
 
             this.label_Percent.Text = string.Format("{0}%", nPercentage.ToString());
             this.label_Percent.Refresh();
