@@ -705,8 +705,8 @@ namespace QuataTix
             //ファイル属性の結合
             FileAttributes fileAttr = hFileInfo.Attributes;
 
-            // Only attribute sets equal to exactly one of these four values are accepted. Any
-            // combination, such as ReadOnly together with Archive, is rejected as an error.
+            // Single values and combinations of ReadOnly, Archive and Hidden are accepted. Any
+            // other attribute set is rejected as an error.
             if (fileAttr == FileAttributes.Normal)                 // 標準
             {
                 byAttr = 0;
@@ -722,6 +722,10 @@ namespace QuataTix
             else if (fileAttr == FileAttributes.Hidden)             // 隠しファイル
             {
                 byAttr = 2;
+            }
+            else if ((fileAttr & ~(FileAttributes.ReadOnly | FileAttributes.Archive | FileAttributes.Hidden)) == 0)  // 組み合わせ
+            {
+                byAttr = (byte)fileAttr;
             }
             else
             {
@@ -1130,9 +1134,8 @@ namespace QuataTix
             // ストリームの開放
             fsMemReader.Close();
 
-            // The method returns false even after a full upload, so callers have to judge success
-            // from the error code.
-            return false;
+            // The method returns true once every block and the final response have been received.
+            return true;
         }
 
         /// <summary>
@@ -1216,8 +1219,8 @@ namespace QuataTix
             //ファイル属性の結合
             FileAttributes fileAttr = hFileInfo.Attributes;
 
-            // Only attribute sets equal to exactly one of these four values are accepted. Any
-            // combination, such as ReadOnly together with Archive, is rejected as an error.
+            // Single values and combinations of ReadOnly, Archive and Hidden are accepted. Any
+            // other attribute set is rejected as an error.
             if (fileAttr == FileAttributes.Normal)                 // 標準
             {
                 byAttr = 0;
@@ -1233,6 +1236,10 @@ namespace QuataTix
             else if (fileAttr == FileAttributes.Hidden)             // 隠しファイル
             {
                 byAttr = 2;
+            }
+            else if ((fileAttr & ~(FileAttributes.ReadOnly | FileAttributes.Archive | FileAttributes.Hidden)) == 0)  // 組み合わせ
+            {
+                byAttr = (byte)fileAttr;
             }
             else
             {
@@ -1555,12 +1562,14 @@ namespace QuataTix
             // 64バイト単位でデータ転送
             for (u32Loop = 0; u32Loop < QuotientDountLength; u32Loop++)
             {
-                // Each pass sends the first 64 bytes of bySecurityData again, because no offset
-                // moves through the array. Eight passes cover the declared size of 512.
+                // Each pass sends the next 64 bytes of bySecurityData. Eight passes cover the
+                // declared size of 512.
                 try
                 {
+                    byte[] byChunk = new byte[64];
+                    Array.Copy(bySecurityData, (int)(u32Loop * 64), byChunk, 0, 64);
                     //バルク送信
-                    if (BulkOutData(ref bySecurityData, 64) != true)
+                    if (BulkOutData(ref byChunk, 64) != true)
                     {
 
                         // USB接続のクローズ

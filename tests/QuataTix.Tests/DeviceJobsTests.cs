@@ -232,6 +232,13 @@ namespace QuataTix.Tests
                     Assert.Empty(device.Files(6));
                     Assert.Equal("x=1\r\n", Encoding.ASCII.GetString(device.Area(1, "run.pbt")));
                     Assert.Contains(Resources.ERR_MSG_ダウンロード完了, C<TextBox>(form, "textBox_log").Text);
+
+                    // A read-only file with more than one attribute (here ReadOnly and Hidden) is sent too.
+                    File.WriteAllBytes(Path.Combine(dir, ".d.hxw"), Hxw(0x3000, DataC));
+                    File.SetAttributes(Path.Combine(dir, ".d.hxw"), FileAttributes.ReadOnly);
+                    Register(form, 3, Path.Combine(dir, ".d.hxw"), 0x3000, DataC.Length);
+                    Download(form, 1);
+                    Assert.Equal(Hxw(0x3000, DataC), device.Area(5, ".d.hxw"));
                 }
                 finally { Ui.Close(form); }
             }
