@@ -571,7 +571,7 @@ namespace QuataTix
                 {
                     // Opened and immediately closed only to test that the file can be opened, for
                     // example that it is not locked, before re-encoding it.
-                    using (FileStream file = new FileStream(DLFileInfo.FullFileName, FileMode.Open))
+                    using (FileStream file = new FileStream(DLFileInfo.FullFileName, FileMode.Open, FileAccess.Read))
                     {
                     }
                 }
@@ -595,11 +595,13 @@ namespace QuataTix
                 if (FuncRet == ComDefine.ERR_CODE.FILE_TXT_ENCODE_ERROR)
                 {
                     MessageBox.Show(Properties.Resources.ERR_MSG_PBTファイルの読み込み時エラーが発生しました + Environment.NewLine + string.Format("({0})", Properties.Resources.ERR_MSG_文字コードが判別出来ませんでした), Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_TXT_ENCODE_ERROR);
                     return ComDefine.ERR_CODE.FILE_TXT_ENCODE_ERROR;
                 }
                 else if (FuncRet != ComDefine.ERR_CODE.NO_ERROR)
                 {
                     MessageBox.Show(Properties.Resources.ERR_MSG_PBTファイルの読み込み時エラーが発生しました, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    m_LcComHandler.SetErrorCode((uint)FuncRet);
                     return FuncRet;
                 }
                 //ダウンロード用にUTF-8へ変換する
@@ -623,7 +625,7 @@ namespace QuataTix
                 else
                 {
                     MessageBox.Show(Properties.Resources.ERR_MSG_PBTファイルの読み込み時エラーが発生しました, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    ChangeButtonEnabled(true);
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_TXT_ENCODE_ERROR);
                     return ComDefine.ERR_CODE.FILE_TXT_ENCODE_ERROR;
 
                 }
