@@ -676,13 +676,13 @@ namespace QuataTix
                     }
                     else if (mcu_information.FamilyName == "RL78")
                     {
-                        // RL78 Option has the form "customerId/secureDriver/bankSwap". All three
-                        // parts are split before the Length checks, so a value with fewer than
-                        // three '/'-separated parts throws at this point.
+                        // RL78 Option has the form "customerId/secureDriver/bankSwap". A part
+                        // that is missing is split as empty and treated as not set by the
+                        // Length checks below.
                         string[] strOptionArray = entry.Element("Option").Value.Split(new char[] { '/' });
                         string[] strCustomizeIdArray = strOptionArray[0].Split(new char[] { ',' });
-                        string[] strSecureDriverArray = strOptionArray[1].Split(new char[] { ',' });
-                        string[] strBankSwapArray = strOptionArray[2].Split(new char[] { ',' });
+                        string[] strSecureDriverArray = strOptionArray.Length >= 2 ? strOptionArray[1].Split(new char[] { ',' }) : new string[0];
+                        string[] strBankSwapArray = strOptionArray.Length >= 3 ? strOptionArray[2].Split(new char[] { ',' }) : new string[0];
 
                         mcu_information.Option = 0;
                         // カスタマイズID
