@@ -316,10 +316,10 @@ namespace QuataTix
                     switch (i)
                     {
                         case 0:
-                            // The first line must hold at least three comma fields. Only the third
-                            // field, the MCU name, is compared.
+                            // A first line with fewer than three comma fields counts as a difference.
+                            // Only the third field, the MCU name, is compared.
                             string[] Readbuff = ReadStr.Split(',');
-                            if (mcu_information.MCU_Name != Readbuff[2])
+                            if ((Readbuff.Length < 3) || (mcu_information.MCU_Name != Readbuff[2]))
                             {
                                 check_r = 2;
                             }
