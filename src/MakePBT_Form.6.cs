@@ -351,7 +351,7 @@ namespace QuataTix
 						FileStream stream = null;
 						try
 						{
-							stream = new FileStream(strHxwFilePath, FileMode.Open);
+							stream = new FileStream(strHxwFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 						}
 						catch (Exception)
 						{
