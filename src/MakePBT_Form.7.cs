@@ -1399,7 +1399,7 @@ namespace QuataTix
                 Array.Sort(splitMagnification);
                 // The selected text must start with the four-character "COM_" prefix and the rest
                 // must parse as an int, or Substring or Convert.ToInt32 throws.
-                int inputCOMIndex = Convert.ToInt32(comboBox_BaudRate.Text.Substring(4));
+                int inputCOMIndex = Convert.ToInt32(comboBox_BaudRate.SelectedItem.ToString().Substring(4));
 
                 for (int loopMag = 0; loopMag < splitMagnification.Length; loopMag++)
                 {
