@@ -1564,7 +1564,8 @@ namespace QuataTix
                 // and uEnd is 3.
                 if ((bStartAddrSet == true) && (bEndAddrSet != true))
                 {
-                    u32BlockEndAddr = MemoryRomAreaInfo[uOtherType1 - 1].u32EndAddr;
+                    u32BlockEndAddr = MemoryRomAreaInfo[(uOtherType1 == MEM_AREA_TYPE_UB) ? MEM_AREA_INFO_UB :
+                                                        (uOtherType1 == MEM_AREA_TYPE_DF) ? MEM_AREA_INFO_DF : MEM_AREA_INFO_CF].u32EndAddr;
                     uEnd = 3;
                 }
             }
