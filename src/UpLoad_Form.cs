@@ -122,10 +122,10 @@ namespace QuataTix
             // EFP内部情報リストは内蔵フラッシュROに保存されているため、必ず参照可能
             for (int i = 0; i < 9; i++)
             {
-                // Each slot starts as FileInfo_NON, so an area that is skipped keeps a list number
-                // that matches no case in the display switches, and its controls are left as they
-                // were.
-                UploadFileInfoList[i].eListNo = ComDefine.FILE_INFO_LIST_NO.FileInfo_NON;
+                // Each slot starts with its own list number and no file type, so an area that is
+                // skipped is shown as empty and its controls are disabled.
+                UploadFileInfoList[i].eListNo = (ComDefine.FILE_INFO_LIST_NO)i;
+                UploadFileInfoList[i].eFileType = ComDefine.FILE_TYPE.FileType_NON;
 
                 // The index i must follow the FILE_INFO_LIST_NO values 0 to 8, because the same
                 // index is used for the list, the area number and the checkbox.
