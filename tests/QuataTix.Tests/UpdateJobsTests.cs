@@ -192,7 +192,7 @@ namespace QuataTix.Tests
             var run = Child(nameof(ChildSoftwareUpdateOk), Ui.TempDir("appdata"), address, folder);
             // Environment.Exit(32800) ends the child (exit code 32, or 255 when Mono's finalizers fail on the way out).
             Assert.True(run.Item1 != 0 && !run.Item2.Contains("TargetInvocationException"), run.Item2);
-            // The English files come from e/ and are saved under the Japanese names (Main_Form.9.cs).
+            // The English files come from e/ and are saved under the Japanese names (Main_Form.ClosingAndUpdateConfirmation.cs).
             Assert.Equal(File.ReadAllBytes(Download("e/LC2DownloadManager_Setup_en.exe")), File.ReadAllBytes(Path.Combine(folder, "LC2DownloadManager_Setup.exe")));
             Assert.Equal(File.ReadAllBytes(Download("e/LC2DownloadManager_Setup_en.msi")), File.ReadAllBytes(Path.Combine(folder, "LC2DownloadManager_Setup.msi")));
             Assert.Contains("Setup stand-in: would install", run.Item2);
