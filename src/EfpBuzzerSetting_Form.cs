@@ -100,7 +100,7 @@ namespace QuataTix
             // returning, leaving the form ready for another try.
             if (!m_LcComHandler.ComPortSetting(m_strComPortName))
             {
-                m_LcComHandler.SetErrorCode(0x4004u);
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
                 m_LcComHandler.ComPortClose();
                 ChangeButtonEnabled(this, true);
                 return;
@@ -108,7 +108,7 @@ namespace QuataTix
 
             if (!m_LcComHandler.ComPortOpen())
             {
-                m_LcComHandler.SetErrorCode(0x4004u);
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
                 m_LcComHandler.ComPortClose();
                 ChangeButtonEnabled(this, true);
                 return;

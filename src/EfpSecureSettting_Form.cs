@@ -293,7 +293,7 @@ namespace QuataTix
 			// closed. No message is shown here.
 			if (!m_LcComHandler.ComPortSetting(m_strComPortName))
 			{
-				m_LcComHandler.SetErrorCode(0x4004u);
+				m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
 				m_LcComHandler.ComPortClose();
 				ChangeButtonEnabled(this, true);
 				return;
@@ -301,7 +301,7 @@ namespace QuataTix
 
 			if (!m_LcComHandler.ComPortOpen())
 			{
-				m_LcComHandler.SetErrorCode(0x4004u);
+				m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
 				m_LcComHandler.ComPortClose();
 				ChangeButtonEnabled(this, true);
 				return;

@@ -37,7 +37,7 @@ namespace QuataTix
 
             string strPortName = GetComPortName(strComName);
             if (String.IsNullOrEmpty(strPortName)) {
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 MessageBox.Show(
                     Properties.Resources.ERR_MSG_COMポートに接続できません + Environment.NewLine + Properties.Resources.ERR_MSG_EFP接続設定を確認してください, 
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -81,7 +81,7 @@ namespace QuataTix
 
             if(hComPort.IsOpen == true)
             {
-                SetErrorCode(16386);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_USED_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_は使用中です + Environment.NewLine + Properties.Resources.ERR_MSG_EFP接続設定を確認してください,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -96,7 +96,7 @@ namespace QuataTix
             }
             catch (Exception ex)
             {
-                SetErrorCode(16388);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました + Environment.NewLine + Properties.Resources.ERR_MSG_EFPとの接続および接続設定を確認してください + Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_詳細 + Environment.NewLine + ex.Message,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -119,7 +119,7 @@ namespace QuataTix
             }
             catch (Exception)
             {
-                SetErrorCode(16390);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SETTING_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました + Environment.NewLine + Properties.Resources.ERR_MSG_EFPとの接続および接続設定を確認してください,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -149,7 +149,7 @@ namespace QuataTix
 
             if (hComPort.IsOpen == true)
             {
-                SetErrorCode(16386);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_USED_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_は使用中です + Environment.NewLine + Properties.Resources.ERR_MSG_EFP接続設定を確認してください,
                     Properties.Resources.ERR_MSG_接続エラー, 
@@ -165,7 +165,7 @@ namespace QuataTix
             }
             catch (Exception ex)
             {
-                SetErrorCode(16388);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました + Environment.NewLine + Properties.Resources.ERR_MSG_EFPとの接続および接続設定を確認してください + Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_詳細 + Environment.NewLine + ex.Message,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -187,7 +187,7 @@ namespace QuataTix
             // turns the check off.
             if (u32TimeoutTime > 0 && ts.TotalMilliseconds > u32TimeoutTime)
             {
-                SetErrorCode(16389);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_TIMEOUT_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました,
                     Properties.Resources.ERR_MSG_接続タイムアウトエラー,
@@ -210,7 +210,7 @@ namespace QuataTix
             }
             catch (Exception)
             {
-                SetErrorCode(16390);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SETTING_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました + Environment.NewLine + Properties.Resources.ERR_MSG_EFPとの接続および接続設定を確認してください,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -243,7 +243,7 @@ namespace QuataTix
             // 使用中
             if (hComPort.IsOpen == true)
             {
-                SetErrorCode(16386);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_USED_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_は使用中です + Environment.NewLine + Properties.Resources.ERR_MSG_EFP接続設定を確認してください,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -290,7 +290,7 @@ namespace QuataTix
 
             if (bComOpenFailure)
             {
-                SetErrorCode(16388);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました + Environment.NewLine + Properties.Resources.ERR_MSG_EFPとの接続および接続設定を確認してください + Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_詳細 + Environment.NewLine + strExceptionMessage,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -313,7 +313,7 @@ namespace QuataTix
             }
             catch (Exception)
             {
-                SetErrorCode(16390);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SETTING_ERROR);
                 MessageBox.Show(
                     m_strComPortName + Properties.Resources.ERR_MSG_との接続に失敗しました + Environment.NewLine + Properties.Resources.ERR_MSG_EFPとの接続および接続設定を確認してください,
                     Properties.Resources.ERR_MSG_接続エラー,
@@ -343,7 +343,7 @@ namespace QuataTix
                 }
                 catch (Exception ex)
                 {
-                    SetErrorCode(16387);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_CLOSE_ERROR);
                     MessageBox.Show(
                         Properties.Resources.ERR_MSG_EFPとの切断に失敗しました + Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_詳細 + Environment.NewLine + ex.Message,
                         Properties.Resources.ERR_MSG_接続エラー,
@@ -429,7 +429,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 // Returns COM_NONE_ERROR when the port is closed. Error code 16385 is also stored.
                 return ComDefine.ERR_CODE.COM_NONE_ERROR;
             }
@@ -468,7 +468,7 @@ namespace QuataTix
                 //ファイル情報取得
                 if (SetFileInfoFromRecvData(byRecvData, nRecvDataLen, ref pCfFileInfo) != true)
                 {
-                    SetErrorCode(36867);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.UPLOAD_FILE_INFO_ERROR);
                     return ComDefine.ERR_CODE.UPLOAD_FILE_INFO_ERROR;
                 }
             }
@@ -494,7 +494,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return ComDefine.ERR_CODE.COM_NONE_ERROR;
             }
             // USBバッファのクリア
@@ -530,7 +530,7 @@ namespace QuataTix
                 //受信データよりファイル情報設定
                 if (SetFileInfoFromRecvData(byRecvData, nRecvDataLen, ref pCfFileInfo) != true)
                 {
-                    SetErrorCode(36867);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.UPLOAD_FILE_INFO_ERROR);
                     return ComDefine.ERR_CODE.UPLOAD_FILE_INFO_ERROR;
                 }
             }
@@ -653,7 +653,7 @@ namespace QuataTix
                 && (strFileExt != ".hxw")
                 && (strFileExt != ".pbt"))
             {
-                SetErrorCode(28945);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_FORMAT_EXT_ERROR);
                 return;
             }
 
@@ -664,24 +664,24 @@ namespace QuataTix
             }
             catch (System.Security.SecurityException)
             {
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return;
             }
             catch (UnauthorizedAccessException)
             {
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return;
             }
             catch (Exception)
             {
-                SetErrorCode(28931);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_ERROR);
                 return;
             }
 
             //存在しない場合はエラー
             if (hFileInfo.Exists == false)
             {
-                SetErrorCode(28928);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NOT_FOUND_ERROR);
                 return;
             }
 
@@ -691,14 +691,14 @@ namespace QuataTix
             //ファイル名に使えない文字が含まれていたらエラー
             if (GlobalUtilities.HasInvalidFileNameChars(strFileName) == true)
             {
-                SetErrorCode(28938);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_NON_USE_CHA_ERROR);
                 return;
             }
 
             //ファイルパスの最大長の指定
             if (strFileName.Length > 183)
             {
-                SetErrorCode(28934);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
                 return;
             }
 
@@ -729,7 +729,7 @@ namespace QuataTix
             }
             else
             {
-                SetErrorCode(28946);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_FORMAT_ATTR_ERROR);
                 return;
             }
 
@@ -739,7 +739,7 @@ namespace QuataTix
             //ファイルサイズが0はエラー
             if (m_DownloadFileSize <= 0)
             {
-                SetErrorCode(28674);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SIZE_ERROR);
                 return;
             }
 
@@ -758,7 +758,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return;
             }
 
@@ -773,7 +773,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return;
             }
 
@@ -833,7 +833,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return;
             }
 
@@ -877,7 +877,7 @@ namespace QuataTix
                         ComPortClose();
 
                         // APIエラーの記録
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return;
                     }
                     m_dwDownloadedSize += 64;
@@ -900,7 +900,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return;
                 }
             }
@@ -925,7 +925,7 @@ namespace QuataTix
                         ComPortClose();
 
                         // APIエラーの記録
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return;
                     }
                     m_dwDownloadedSize += RemainderDataLength;
@@ -942,7 +942,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return;
                 }
             }
@@ -996,7 +996,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return false;
             }
             // USBバッファのクリア
@@ -1020,7 +1020,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return false;
             }
 
@@ -1063,7 +1063,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return false;
             }
 
@@ -1085,7 +1085,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(28677);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.FILE_READ_ERROR);
                     return false;
                 }
                 fsMemReader.Write(byFileData, 0, 256);
@@ -1107,7 +1107,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(28677);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.FILE_READ_ERROR);
                     return false;
                 }
                 fsMemReader.Write(byFileData, 0, (int)u32RemainderDataSize);
@@ -1127,7 +1127,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16643);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                 return false;
             }
 
@@ -1167,7 +1167,7 @@ namespace QuataTix
             string strFileExt = Path.GetExtension(strFilePath).ToLower();
             if (strFileExt != ".fzw")
             {
-                SetErrorCode(28945);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_FORMAT_EXT_ERROR);
                 return;
             }
 
@@ -1178,24 +1178,24 @@ namespace QuataTix
             }
             catch (System.Security.SecurityException)
             {
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return;
             }
             catch (UnauthorizedAccessException)
             {
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return;
             }
             catch (Exception)
             {
-                SetErrorCode(28931);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_ERROR);
                 return;
             }
 
             //存在しない場合はエラー
             if (hFileInfo.Exists == false)
             {
-                SetErrorCode(28928);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NOT_FOUND_ERROR);
                 return;
             }
 
@@ -1205,14 +1205,14 @@ namespace QuataTix
             //ファイル名に使えない文字が含まれていたらエラー
             if (GlobalUtilities.HasInvalidFileNameChars(strFileName) == true)
             {
-                SetErrorCode(28938);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_NON_USE_CHA_ERROR);
                 return;
             }
 
             //ファイルパスの最大長の指定
             if (strFileName.Length > 183)
             {
-                SetErrorCode(28934);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
                 return;
             }
 
@@ -1243,7 +1243,7 @@ namespace QuataTix
             }
             else
             {
-                SetErrorCode(28946);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_FORMAT_ATTR_ERROR);
                 return;
             }
 
@@ -1253,7 +1253,7 @@ namespace QuataTix
             //ファイルサイズが0はエラー
             if (m_DownloadFileSize <= 0)
             {
-                SetErrorCode(28674);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SIZE_ERROR);
                 return;
             }
 
@@ -1272,7 +1272,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(28672);
+                SetErrorCode((uint)ComDefine.ERR_CODE.FILE_OPEN_ERROR);
                 return;
             }
 
@@ -1288,7 +1288,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return;
             }
 
@@ -1346,7 +1346,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return;
             }
 
@@ -1390,7 +1390,7 @@ namespace QuataTix
                         ComPortClose();
 
                         // APIエラーの記録
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return;
                     }
                     m_dwDownloadedSize += 64;
@@ -1413,7 +1413,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return;
                 }
             }
@@ -1438,7 +1438,7 @@ namespace QuataTix
                         ComPortClose();
 
                         // APIエラーの記録
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return;
                     }
                     m_dwDownloadedSize += RemainderDataLength;
@@ -1455,7 +1455,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return;
                 }
             }
@@ -1497,7 +1497,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return;
             }
 
@@ -1539,7 +1539,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return;
             }
 
@@ -1576,7 +1576,7 @@ namespace QuataTix
                         ComPortClose();
 
                         // APIエラーの記録
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return;
                     }
                     m_dwDownloadedSize += 64;
@@ -1587,7 +1587,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return;
                 }
             }
@@ -1604,7 +1604,7 @@ namespace QuataTix
                         ComPortClose();
 
                         // APIエラーの記録
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return;
                     }
                     m_dwDownloadedSize += RemainderDataLength;
@@ -1615,7 +1615,7 @@ namespace QuataTix
                     ComPortClose();
 
                     // APIエラーの記録
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return;
                 }
             }
@@ -1646,7 +1646,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return false;
             }
 
@@ -1683,7 +1683,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return false;
             }
 
@@ -1723,7 +1723,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // 予期しないフォーマット
-                SetErrorCode(0xFF01);
+                SetErrorCode((uint)ComDefine.ERR_CODE.GET_FW_VER_FAIL_ERROR);
                 return false;
             }
 
@@ -1733,7 +1733,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // 予期しないフォーマット
-                SetErrorCode(0xFF01);
+                SetErrorCode((uint)ComDefine.ERR_CODE.GET_FW_VER_FAIL_ERROR);
                 return false;
             }
 
@@ -1788,7 +1788,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return false;
             }
             // USBバッファのクリア
@@ -1821,7 +1821,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return false;
             }
 
@@ -1845,7 +1845,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(36867);
+                SetErrorCode((uint)ComDefine.ERR_CODE.UPLOAD_FILE_INFO_ERROR);
                 return false;
             }
 
@@ -1868,7 +1868,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return false;
             }
 
@@ -1901,7 +1901,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return false;
             }
 
@@ -1937,7 +1937,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16385);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_NONE_ERROR);
                 return false;
             }
 
@@ -1975,7 +1975,7 @@ namespace QuataTix
                 ComPortClose();
 
                 // APIエラーの記録
-                SetErrorCode(16642);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_SEND_ERROR);
                 return false;
             }
 
@@ -2182,7 +2182,7 @@ namespace QuataTix
                     //バッファを超えたらアウト
                     if (nRecvSize > nBufferSize)
                     {
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return false;
                     }
                 }
@@ -2192,7 +2192,7 @@ namespace QuataTix
                 }
                 catch (Exception)
                 {
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return false;
                 }
 
@@ -2201,7 +2201,7 @@ namespace QuataTix
                 if (GetComTimeOut() > 0 && ts.TotalSeconds >= GetComTimeOut())
                 {
                     // タイムアウトエラー
-                    SetErrorCode(16644);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_TIMEOUT_ERROR);
                     return false;
                 }
 
@@ -2211,7 +2211,7 @@ namespace QuataTix
                     // 制御コードのはず
                     if (lpbyCmdLine[0] != '{')
                     {
-                        SetErrorCode(16643);
+                        SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                         return false;
                     }
 
@@ -2222,13 +2222,13 @@ namespace QuataTix
                         string strTmp;
                         if (GlobalUtilities.Utf8BytesToString(lpbyCmdLine, 1, 4, out strTmp) != ComDefine.ERR_CODE.NO_ERROR)
                         {
-                            SetErrorCode(16643);
+                            SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                             return false;
                         }
                         uint dwTmp;
                         if (UInt32.TryParse(strTmp, NumberStyles.HexNumber, null, out dwTmp) != true)
                         {
-                            SetErrorCode(16643);
+                            SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                             return false;
                         }
                         u32ParamSize = dwTmp;
@@ -2244,7 +2244,7 @@ namespace QuataTix
                         if (u32ParamSize > nBufferSize)
                         {
                             // u32ParamSizeがバッファよりも大きい場合
-                            SetErrorCode(16643);
+                            SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                             return false;
                         }
                     }
@@ -2263,14 +2263,14 @@ namespace QuataTix
                 //文字列に変換
                 if (GlobalUtilities.Utf8BytesToString(lpbyCmdLine, 0, nRecvSize, out strCmdData) != ComDefine.ERR_CODE.NO_ERROR)
                 {
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return false;
                 }
                 nRecvLength = nRecvSize;
             }
             else
             {
-                SetErrorCode(16643);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                 return false;
             }
 
@@ -2282,7 +2282,7 @@ namespace QuataTix
             // makes Substring throw.
             if (Int32.TryParse(strCmdData.Substring(9, 4), NumberStyles.HexNumber, null, out u32Tmp) != true)
             {
-                SetErrorCode(0xFFFF);       // パースエラー
+                SetErrorCode((uint)ComDefine.ERR_CODE.UNDEF_ERROR);       // パースエラー
             }
             else
             {
@@ -2390,7 +2390,7 @@ namespace QuataTix
             // The requested length must fit in the buffer, or Read would go past its end.
             if (buffer.Length < u32ReceiveLength)
             {
-                SetErrorCode(16643);
+                SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                 return false;
             }
 
@@ -2419,7 +2419,7 @@ namespace QuataTix
                 }
                 catch (Exception)
                 {
-                    SetErrorCode(16643);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_RECV_ERROR);
                     return false;
                 }
 
@@ -2428,7 +2428,7 @@ namespace QuataTix
                 if (GetComTimeOut() > 0 && ts.TotalSeconds >= GetComTimeOut())
                 {
                     // タイムアウトエラー
-                    SetErrorCode(16644);
+                    SetErrorCode((uint)ComDefine.ERR_CODE.COM_TIMEOUT_ERROR);
                     return false;
                 }
             } while (bResult);

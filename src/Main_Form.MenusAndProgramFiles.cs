@@ -39,7 +39,7 @@ namespace QuataTix
             {
                 FirmwareVersion = "";
                 textBox_FwVersion.Text = "";
-                m_LcComHandler.SetErrorCode(0xFF01u);
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.GET_FW_VER_FAIL_ERROR);
                 MessageBox.Show(Properties.Resources.ERR_MSG_EFPバージョン情報の取得に失敗しました,
                                     Properties.Resources.ERR_MSG_エラー,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -47,7 +47,7 @@ namespace QuataTix
             }
             if (m_LcComHandler.CheckAplSupportedEfpFirmwareType(efpInfo) == false)
             {
-                m_LcComHandler.SetErrorCode(0xFF03u);
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.APL_NOT_SUPPORT_EFP_TYPE_ERROR);
                 string strDetail = string.Format("{0} {1} {2}", efpInfo.strName, efpInfo.strType, efpInfo.strVersion);
                 MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_xは本アプリで使用できません, strDetail),
                                     Properties.Resources.ERR_MSG_エラー,
@@ -68,7 +68,7 @@ namespace QuataTix
             bool bMinVer = CheckEfpFirmwareMinVersion();
             if (bMinVer == false)
             {
-                m_LcComHandler.SetErrorCode(0xFF02u);
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.APL_NOT_SUPPORT_FW_ERROR);
                 MessageBox.Show(Properties.Resources.ERR_MSG_現在のファームウェアは本アプリで使用できません + Environment.NewLine + Properties.Resources.ERR_MSG_最新版ソフトウェアに更新してください,
                                     Properties.Resources.ERR_MSG_エラー,
                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -202,14 +202,14 @@ public partial class Main_Form : Form
         {
             // 16388 is recorded so later readers of the error code see a port failure, since this
             // path shows no message box.
-            m_LcComHandler.SetErrorCode(16388u);
+            m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
             m_LcComHandler.ComPortClose();
             ChangeButtonEnabled(bEnabled: true);
             return;
         }
         if (!m_LcComHandler.ComPortOpen())
         {
-            m_LcComHandler.SetErrorCode(16388u);
+            m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
             m_LcComHandler.ComPortClose();
             ChangeButtonEnabled(bEnabled: true);
             return;
@@ -261,7 +261,7 @@ public partial class Main_Form : Form
                 string text2 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
                 textBox_log.AppendText(Environment.NewLine + "> " + text2);
                 MessageBox.Show(text2, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                m_LcComHandler.SetErrorCode(28929u);
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_DIR_FOUND_ERROR);
                 m_LcComHandler.ComPortClose();
                 ChangeButtonEnabled(bEnabled: true);
                 return;
@@ -273,7 +273,7 @@ public partial class Main_Form : Form
         // path is built or checked.
         if (CfFileInfo.strFileName.Length > 183)
         {
-            m_LcComHandler.SetErrorCode(28934u);
+            m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
             string text4 = "";
             string text5 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
             textBox_log.AppendText(Environment.NewLine + "> " + text5);
@@ -307,7 +307,7 @@ public partial class Main_Form : Form
         if (text6.Length > 247)
         {
             string text4 = "";
-            m_LcComHandler.SetErrorCode(28935u);
+            m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_PATH_MAX_LEN_ERROR);
             string pathRoot = Path.GetPathRoot(text);
             // If even the drive root plus the file name exceeds 254 characters, no folder choice
             // can help, so no folder length is suggested.

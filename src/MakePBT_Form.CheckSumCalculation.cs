@@ -295,7 +295,7 @@ namespace QuataTix
 					// プログラムファイルのオープンのチェック
 					if (!File.Exists(tPro_Field.FullFileName)) // ファイルがオープンできない場合は　
 					{
-						m_LcComHandler.SetErrorCode(28928);
+						m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NOT_FOUND_ERROR);
 						MessageBox.Show(Properties.Resources.ERR_MSG_ファイルがオープンできない, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}

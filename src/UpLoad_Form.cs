@@ -108,13 +108,13 @@ namespace QuataTix
             {
                 // The port name was fixed when the form was built. A failure to set it up or open
                 // it is reported as 0x4004.
-                m_LcComHandler.SetErrorCode(0x4004u);    //COMポートに接続できない
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);    //COMポートに接続できない
                 return false;
             }
             //COMポートオープン
             if (!m_LcComHandler.ComPortOpen())
             {
-                m_LcComHandler.SetErrorCode(0x4004u);    //COMポートに接続できない
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);    //COMポートに接続できない
                 return false;
             }
 
@@ -139,7 +139,7 @@ namespace QuataTix
                     // listing, not just that entry.
                     if (string.IsNullOrEmpty(CfFileInfo.strFileName))
                     {
-                        m_LcComHandler.SetErrorCode(0x7105u);    //ファイル名なし
+                        m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_NON_ERROR);    //ファイル名なし
                         m_LcComHandler.ComPortClose();
                         MessageBox.Show(Properties.Resources.ERR_MSG_ファイル形式異常です,
                                         Properties.Resources.ERR_MSG_エラー,
@@ -155,7 +155,7 @@ namespace QuataTix
                      && (eFileType != ComDefine.FILE_TYPE.FileType_HXW_RD)
                      && (eFileType != ComDefine.FILE_TYPE.FileType_HXW_DL))
                     {
-                        m_LcComHandler.SetErrorCode(0x7111u);    //ファイル種類異常
+                        m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_FORMAT_EXT_ERROR);    //ファイル種類異常
                         m_LcComHandler.ComPortClose();
                         MessageBox.Show(Properties.Resources.ERR_MSG_ファイル形式異常です,
                                         Properties.Resources.ERR_MSG_エラー,
@@ -199,7 +199,7 @@ namespace QuataTix
                 {
                     // 0x9001 is the code Button_AllRead_Click checks to decide whether to close
                     // the dialog.
-                    m_LcComHandler.SetErrorCode(0x9001u);    //アップロード出来るデータがない
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.UPLOAD_CANCEL_ERROR);    //アップロード出来るデータがない
                     MessageBox.Show(Properties.Resources.ERR_MSG_アップロード出来るファイルデータがありません + Environment.NewLine
                                   + Properties.Resources.ERR_MSG_EFP内部データのアップロードを中止します,
                                     Properties.Resources.ERR_MSG_エラー,
@@ -219,7 +219,7 @@ namespace QuataTix
                     {
                         // 0x9002 makes Button_AllRead_Click keep the form open with the refreshed
                         // list.
-                        m_LcComHandler.SetErrorCode(0x9002u);    //ファイル情報更新
+                        m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.UPLOAD_CHANGE_INFO_ERROR);    //ファイル情報更新
                         MessageBox.Show(Properties.Resources.ERR_MSG_EFPの内部データが更新されました + Environment.NewLine
                                       + Properties.Resources.ERR_MSG_アップロードするファイルを確認してください,
                                         Properties.Resources.ERR_MSG_エラー,
@@ -438,7 +438,7 @@ namespace QuataTix
             // stops the upload before the serial port is opened.
             if (!Directory.Exists(m_UpLoadFileFolder))
             {
-                m_LcComHandler.SetErrorCode(0x7101u);    //フォルダなし
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_DIR_FOUND_ERROR);    //フォルダなし
                 textBox_UploadResult.AppendText(Environment.NewLine + "> " + Properties.Resources.ERR_MSG_アップロードフォルダが存在しません);
                 MessageBox.Show(Properties.Resources.ERR_MSG_アップロードフォルダが存在しません,
                                 Properties.Resources.ERR_MSG_エラー,
@@ -718,7 +718,7 @@ namespace QuataTix
             {
                 // The port is closed even after a failed setup, so a partly opened port is not
                 // left behind.
-                m_LcComHandler.SetErrorCode(0x4004u);    //COMポートに接続できない
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);    //COMポートに接続できない
                 m_LcComHandler.ComPortClose();  //COMポートクローズ
                 ChangeButtonEnabled(this, true);    //ボタンを有効にする
                 return;
@@ -726,7 +726,7 @@ namespace QuataTix
             //COMポートオープン
             if (!m_LcComHandler.ComPortOpen())
             {
-                m_LcComHandler.SetErrorCode(0x4004u);    //COMポートに接続できない
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);    //COMポートに接続できない
                 m_LcComHandler.ComPortClose();  //COMポートクローズ
                 ChangeButtonEnabled(this, true);    //ボタンを有効にする
                 return;
@@ -763,7 +763,7 @@ namespace QuataTix
                     else if ((eRet == 0x7002u)
                           && (g_UploadFileInfoList[i].eFileType == ComDefine.FILE_TYPE.FileType_NON))
                     {   // ファイルサイズ異常（ユーザファイルエリアに無保存だった場合は正常扱いとしている）
-                        m_LcComHandler.SetErrorCode(0u);
+                        m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.NO_ERROR);
                     }
                     else
                     {   // エラー発生
@@ -809,7 +809,7 @@ namespace QuataTix
             if(tokenSource.Token.IsCancellationRequested)
             {
                 this.textBox_UploadResult.AppendText(Environment.NewLine + "> " + Properties.Resources.ERR_MSG_アップロードはキャンセルされました);
-                m_LcComHandler.SetErrorCode(0x9000u);    //ユーザーキャンセル
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.USER_CANCEL_ERROR);    //ユーザーキャンセル
                 MessageBox.Show(Properties.Resources.ERR_MSG_アップロードはキャンセルされました, this.Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return ComDefine.ERR_CODE.USER_CANCEL_ERROR;
@@ -852,7 +852,7 @@ namespace QuataTix
                 strFileAddErrMsg = string.Format(Properties.Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, CfFileInfo.strFileName);
                 this.textBox_UploadResult.AppendText(Environment.NewLine + "> " + strFileAddErrMsg);
                 eRet = ComDefine.ERR_CODE.FILE_SIZE_ERROR;
-                m_LcComHandler.SetErrorCode(0x7002u);    //ファイル情報サイズエラー
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SIZE_ERROR);    //ファイル情報サイズエラー
                 MessageBox.Show(Properties.Resources.ERR_MSG_ファイルデータサイズ異常_0バイト, Properties.Resources.ERR_MSG_エラー,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return ComDefine.ERR_CODE.FILE_NAME_ERROR;
@@ -865,7 +865,7 @@ namespace QuataTix
                 strFileAddErrMsg = string.Format(Properties.Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, CfFileInfo.strFileName);
                 this.textBox_UploadResult.AppendText(Environment.NewLine + "> " + strFileAddErrMsg);
                 eRet = ComDefine.ERR_CODE.FILE_SIZE_ERROR;
-                m_LcComHandler.SetErrorCode(0x7002u);    //ファイル情報サイズエラー
+                m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SIZE_ERROR);    //ファイル情報サイズエラー
                 MessageBox.Show(Properties.Resources.ERR_MSG_ファイルデータサイズ異常_0バイト, Properties.Resources.ERR_MSG_エラー,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return ComDefine.ERR_CODE.FILE_SIZE_ERROR;
@@ -1014,7 +1014,7 @@ namespace QuataTix
                     // eRet is set only for symmetry with the other branches. The value returned
                     // below is what the caller gets.
                     eRet = ComDefine.ERR_CODE.FILE_SAVE_ERROR;
-                    m_LcComHandler.SetErrorCode(0x7104u);    //ファイル情報エラー
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SAVE_ERROR);    //ファイル情報エラー
                     MessageBox.Show(strErrMsg, Properties.Resources.ERR_MSG_エラー,
                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return ComDefine.ERR_CODE.FILE_SAVE_ERROR;
@@ -1036,7 +1036,7 @@ namespace QuataTix
                     strErrMsg = string.Format(Properties.Resources.ERR_MSG_xファイルの保存に失敗しました, strSaveFileName);
                     this.textBox_UploadResult.AppendText(Environment.NewLine + "> " + strErrMsg);
                     eRet = ComDefine.ERR_CODE.FILE_SAVE_ERROR;    //ファイル情報エラー
-                    m_LcComHandler.SetErrorCode(0x7104u);
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SAVE_ERROR);
                     MessageBox.Show(strErrMsg, Properties.Resources.ERR_MSG_エラー,
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return ComDefine.ERR_CODE.FILE_SAVE_ERROR;
@@ -1055,7 +1055,7 @@ namespace QuataTix
                     strErrMsg = string.Format(Properties.Resources.ERR_MSG_xファイルの保存に失敗しました, strSaveFileName);
                     this.textBox_UploadResult.AppendText(Environment.NewLine + "> " + strErrMsg);
                     eRet = ComDefine.ERR_CODE.FILE_SAVE_ERROR;    //ファイル情報エラー
-                    m_LcComHandler.SetErrorCode(0x7104u);
+                    m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_SAVE_ERROR);
 
                     MessageBox.Show(strErrMsg, Properties.Resources.ERR_MSG_エラー,
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
