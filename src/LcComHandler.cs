@@ -696,7 +696,7 @@ namespace QuataTix
             }
 
             //ファイルパスの最大長の指定
-            if (strFileName.Length > 183)
+            if (strFileName.Length > Define.MAX_FILE_NAME_LEN)
             {
                 SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
                 return;
@@ -1210,7 +1210,7 @@ namespace QuataTix
             }
 
             //ファイルパスの最大長の指定
-            if (strFileName.Length > 183)
+            if (strFileName.Length > Define.MAX_FILE_NAME_LEN)
             {
                 SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
                 return;

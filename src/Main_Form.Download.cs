@@ -122,7 +122,7 @@ namespace QuataTix
 
                         }
                         //ファイル最大長のチェック
-                        if (file.FullFileName.Length > 247)
+                        if (file.FullFileName.Length > Define.MAX_FILE_PATH_LEN)
                         {
                             bFilePathOver = true;
 
@@ -130,10 +130,10 @@ namespace QuataTix
                             textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
                             strErrMsg = strMsg;
 
-                            strMsg = string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, 247);
+                            strMsg = string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, Define.MAX_FILE_PATH_LEN);
                             textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                             strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
-                            strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, 247);
+                            strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, Define.MAX_FILE_PATH_LEN);
                             textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                             strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                             // Lists the characters in the name that count as two toward the limit,
@@ -153,7 +153,7 @@ namespace QuataTix
                             }
                         }
                         // The file name alone may be at most 183 characters.
-                        if (file.FileName.Length > 183)
+                        if (file.FileName.Length > Define.MAX_FILE_NAME_LEN)
                         {
                             bFileNameOver = true;
                             // When the path check already wrote this file's header, it is not
@@ -164,10 +164,10 @@ namespace QuataTix
                                 textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
                                 strErrMsg = strMsg;
                             }
-                            strMsg = string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183);
+                            strMsg = string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
                             textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                             strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
-                            strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183);
+                            strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN);
                             textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                             strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                             arChgText = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(file.FileName));
@@ -225,10 +225,10 @@ namespace QuataTix
                                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                                     break;
                                 case ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR:
-                                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183);
+                                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
                                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
-                                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183);
+                                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN);
                                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                                     arChgText = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(file.FileName));
@@ -246,10 +246,10 @@ namespace QuataTix
                                     }
                                     break;
                                 case ComDefine.ERR_CODE.FILE_PATH_MAX_LEN_ERROR:
-                                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, 247);
+                                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, Define.MAX_FILE_PATH_LEN);
                                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
-                                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, 247);
+                                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, Define.MAX_FILE_PATH_LEN);
                                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                                     arChgText = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(file.FullFileName));
@@ -349,7 +349,7 @@ namespace QuataTix
 
                 }
                 //ファイル最大長のチェック
-                if (Pbt_Files[0].FullFileName.Length > 247)
+                if (Pbt_Files[0].FullFileName.Length > Define.MAX_FILE_PATH_LEN)
                 {
                     bFilePathOver = true;
 
@@ -357,10 +357,10 @@ namespace QuataTix
                     textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
                     strErrMsg = strMsg;
 
-                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, 247);
+                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, Define.MAX_FILE_PATH_LEN);
                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
-                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, 247);
+                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, Define.MAX_FILE_PATH_LEN);
                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                     arChgText = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(Pbt_Files[0].FullFileName));
@@ -379,7 +379,7 @@ namespace QuataTix
                 }
                 // The same rule as for program files: add the header only if the path check has
                 // not already added it.
-                if (Pbt_Files[0].FileName.Length > 183)
+                if (Pbt_Files[0].FileName.Length > Define.MAX_FILE_NAME_LEN)
                 {
                     bFileNameOver = true;
                     if (!bFilePathOver)
@@ -388,10 +388,10 @@ namespace QuataTix
                         textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
                         strErrMsg = strMsg;
                     }
-                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183);
+                    strMsg = string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
-                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183);
+                    strMsg = string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN);
                     textBox_log.AppendText(Environment.NewLine + ">   " + strMsg);
                     strErrMsg = strErrMsg + Environment.NewLine + "  " + strMsg;
                     arChgText = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(Pbt_Files[0].FileName));

@@ -271,14 +271,14 @@ public partial class Main_Form : Form
         string text3 = "Up_" + CfFileInfo.strFileName;
         // The device file name is limited to 183 characters; longer names abort before the local
         // path is built or checked.
-        if (CfFileInfo.strFileName.Length > 183)
+        if (CfFileInfo.strFileName.Length > Define.MAX_FILE_NAME_LEN)
         {
             m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
             string text4 = "";
             string text5 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
             textBox_log.AppendText(Environment.NewLine + "> " + text5);
             text4 = text4 + Environment.NewLine + text5;
-            text5 = string.Format(Resources.ERR_MSG_ファイル名がx文字を超えています, 183);
+            text5 = string.Format(Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
             textBox_log.AppendText(Environment.NewLine + "> " + text5);
             text4 = text4 + Environment.NewLine + text5;
             // Characters that count as two are listed so the user can see why a name that looks
@@ -304,19 +304,19 @@ public partial class Main_Form : Form
         string text6 = Path.Combine(text, text3);
         // The full upload path is checked against 247 characters before anything is written, so a
         // path that is too long stops the upload before any transfer starts.
-        if (text6.Length > 247)
+        if (text6.Length > Define.MAX_FILE_PATH_LEN)
         {
             string text4 = "";
             m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_PATH_MAX_LEN_ERROR);
             string pathRoot = Path.GetPathRoot(text);
             // If even the drive root plus the file name exceeds 254 characters, no folder choice
             // can help, so no folder length is suggested.
-            if (Path.Combine(pathRoot, text3).Length > 254)
+            if (Path.Combine(pathRoot, text3).Length > Define.MAX_UPLOAD_FILE_PATH_LEN)
             {
                 string text5 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "");
                 textBox_log.AppendText(Environment.NewLine + "> " + text5);
                 text4 = text4 + Environment.NewLine + text5;
-                text5 = " " + string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, 254);
+                text5 = " " + string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
                 textBox_log.AppendText(Environment.NewLine + "> " + text5);
                 text4 = text4 + Environment.NewLine + text5;
             }
@@ -324,14 +324,14 @@ public partial class Main_Form : Form
             {
                 // The folder may be at most 254 minus the file name minus one separator; e.g. a
                 // 200-character file name leaves 53 characters for the folder.
-                int num = 254 - text3.Length - 1;
+                int num = Define.MAX_UPLOAD_FILE_PATH_LEN - text3.Length - 1;
                 // The suggested limit never drops below the drive root, because no folder can be
                 // shorter than its root.
                 if (pathRoot.Length > num)
                 {
                     num = pathRoot.Length;
                 }
-                string text5 = string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, 254);
+                string text5 = string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
                 textBox_log.AppendText(Environment.NewLine + "> " + text5);
                 text4 = text4 + Environment.NewLine + text5;
                 text5 = string.Format(Resources.ERR_MSG_保存フォルダパスがx文字以下となるよう保存フォルダを変更してください, num);

@@ -61,7 +61,7 @@ namespace QuataTix
                 }
 
                 //ファイル名に長さを確認(拡張子なし)
-                if (onlyfilename.Length > 183)
+                if (onlyfilename.Length > Define.MAX_FILE_NAME_LEN)
                 {
                     //2文字カウントの文字情報を取得
                     string doublecount_filename = GlobalUtilities.GetFileNameUtf16DoubleCountChars(Path.GetFileName(onlyfilename));
@@ -74,14 +74,14 @@ namespace QuataTix
                     {
                         temp_filename_insert_string = Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_以下の文字は2文字としてカウントされます + Environment.NewLine + doublecount_filename;
                     }
-                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183) + Environment.NewLine +
-                                    string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183) + temp_filename_insert_string,
+                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN) + Environment.NewLine +
+                                    string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN) + temp_filename_insert_string,
                                     Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
                 //ファイル名に長さを確認(拡張子を含める)
-                if (filename.Length > 247)
+                if (filename.Length > Define.MAX_FILE_PATH_LEN)
                 {
                     //2文字カウントの文字情報を取得
                     string doublecount_filename = GlobalUtilities.GetFileNameUtf16DoubleCountChars(Path.GetFileName(filename));
@@ -92,8 +92,8 @@ namespace QuataTix
                     {
                         temp_filename_insert_string = Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_以下の文字は2文字としてカウントされます + Environment.NewLine + doublecount_filename;
                     }
-                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, 247) + Environment.NewLine +
-                                    string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, 247) + temp_filename_insert_string,
+                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, Define.MAX_FILE_PATH_LEN) + Environment.NewLine +
+                                    string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, Define.MAX_FILE_PATH_LEN) + temp_filename_insert_string,
                                     Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }

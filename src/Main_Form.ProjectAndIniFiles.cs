@@ -77,7 +77,7 @@ namespace QuataTix
             }
             Pathfilename = textBox_ProjectName.Text;
             //---ファイル名が183字を超えないかチェック---
-            if (Pathfilename.Length > 183)
+            if (Pathfilename.Length > Define.MAX_FILE_NAME_LEN)
             {
                 // UTF-16形式で2文字としてカウントされる文字の文字数を求める
                 string warningChars = GlobalUtilities.GetFileNameUtf16DoubleCountChars(Path.GetFileName(Pathfilename));
@@ -86,8 +86,8 @@ namespace QuataTix
                 {
                     warningCharsMessage = Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_以下の文字は2文字としてカウントされます + Environment.NewLine + warningChars;
                 }
-                MessageBox.Show(String.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183) + Environment.NewLine +
-                    String.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183) + warningCharsMessage,
+                MessageBox.Show(String.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN) + Environment.NewLine +
+                    String.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN) + warningCharsMessage,
                     Properties.Resources.ERR_MSG_エラー,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Error);

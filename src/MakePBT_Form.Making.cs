@@ -110,7 +110,7 @@ namespace QuataTix
                 uint end_address;
 
                 //読み出しファイル名が長い場合
-                if (textBox_ReadFileName.Text.Length > 183)
+                if (textBox_ReadFileName.Text.Length > Define.MAX_FILE_NAME_LEN)
                 {
                     //読み出しファイル名に含まれる2文字としてカウントする文字が含まれているかどうか調べる
                     string twoCountChars = GlobalUtilities.GetFileNameUtf16DoubleCountChars(Path.GetFileName(textBox_ReadFileName.Text));
@@ -125,7 +125,7 @@ namespace QuataTix
                     // 183 is the limit checked against the whole text box value, not just the file
                     // name part. The list of characters that count as two is built from the file
                     // name part only.
-                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_読み出しファイル名がx文字を超えています, 183) + Environment.NewLine + string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183) + addMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_読み出しファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN) + Environment.NewLine + string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN) + addMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -516,7 +516,7 @@ namespace QuataTix
                 }
 
                 //保存ファイル名が長い場合
-                if (Path.GetFileName(ScriptFileName).Length > 183)
+                if (Path.GetFileName(ScriptFileName).Length > Define.MAX_FILE_NAME_LEN)
                 {
                     //ファイル名に含まれる2文字としてカウントする文字が含まれているかどうか調べる
                     string twoCountChars = GlobalUtilities.GetFileNameUtf16DoubleCountChars(Path.GetFileName(ScriptFileName));
@@ -528,11 +528,11 @@ namespace QuataTix
                         addMsg = Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_以下の文字は2文字としてカウントされます + Environment.NewLine + twoCountChars;
                     }
 
-                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183) + Environment.NewLine + string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, 183) + addMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN) + Environment.NewLine + string.Format(Properties.Resources.ERR_MSG_x文字以下にファイル名を変更してください, Define.MAX_FILE_NAME_LEN) + addMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 //ファイルパスが長い場合
-                if (ScriptFileName.Length > 247)
+                if (ScriptFileName.Length > Define.MAX_FILE_PATH_LEN)
                 {
                     //ファイルパスに含まれる2文字としてカウントする文字が含まれているかどうか調べる
                     string twoCountChars = GlobalUtilities.GetFileNameUtf16DoubleCountChars(ScriptFileName);
@@ -544,7 +544,7 @@ namespace QuataTix
                         addMsg = Environment.NewLine + Environment.NewLine + Properties.Resources.ERR_MSG_以下の文字は2文字としてカウントされます + Environment.NewLine + twoCountChars;
                     }
 
-                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, 247) + Environment.NewLine + string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, 247) + addMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_ファイルパスがx文字を超えています, Define.MAX_FILE_PATH_LEN) + Environment.NewLine + string.Format(Properties.Resources.ERR_MSG_x文字以下にファイルパスを変更してください, Define.MAX_FILE_PATH_LEN) + addMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 //拡張子が.pbtでない場合

@@ -479,7 +479,7 @@ namespace QuataTix
                     // ファイル名が255文字を超えている場合はアップロード失敗
                     // チェックで使用しているGetstrSaveUploadFileName関数でファイル名に"Up_"等のプレフィックス追加
                     // もしくは.HXW -> .mot、 .HEX -> .mot変更等のサフィックス変更が存在するので400よりも厳しい183文字以下とする
-                    if(g_UploadFileInfoList[i].FileInfo.strFileName.Length > 183)
+                    if(g_UploadFileInfoList[i].FileInfo.strFileName.Length > Define.MAX_FILE_NAME_LEN)
                     {
                         bIsFileNameLongOne[i] = true;
                         bIsFileNameLong = true;
@@ -491,7 +491,7 @@ namespace QuataTix
                     // The full save path, not only the name, is limited to 254 characters, which
                     // is 255 minus the terminating null. For example, a 200-character folder plus
                     // the separator leaves 53 characters for the file name.
-                    if (strDownLoadFilePathList[i].Length > 254) // null文字があるので255-1 = 254
+                    if (strDownLoadFilePathList[i].Length > Define.MAX_UPLOAD_FILE_PATH_LEN) // null文字があるので255-1 = 254
                     {
                         // Only the longest failing name is kept. It gives the tightest limit on
                         // the folder length, which is what the message below reports.
@@ -588,7 +588,7 @@ namespace QuataTix
                 strErrMsg = string.Format(Properties.Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "");
                 this.textBox_UploadResult.AppendText(Environment.NewLine + ">   " + strErrMsg);
                 strError += Environment.NewLine + "  " + strErrMsg;
-                strErrMsg = " " + string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, 183);
+                strErrMsg = " " + string.Format(Properties.Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
                 this.textBox_UploadResult.AppendText(Environment.NewLine + ">   " + strErrMsg);
                 strError += Environment.NewLine + "  " + strErrMsg;
                 MessageBox.Show(strError, Properties.Resources.ERR_MSG_エラー,
@@ -650,12 +650,12 @@ namespace QuataTix
 
                 // If even the drive root plus the file name is over the limit, no choice of folder
                 // can help, so only the general failure is reported.
-                if (Path.Combine(strPathRoot, strFileName).Length > 254)    // null文字があるので255-1 = 254
+                if (Path.Combine(strPathRoot, strFileName).Length > Define.MAX_UPLOAD_FILE_PATH_LEN)    // null文字があるので255-1 = 254
                 {
                     strErrMsg = string.Format(Properties.Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "");
                     this.textBox_UploadResult.AppendText(Environment.NewLine + ">   " + strErrMsg);
                     strError += Environment.NewLine + "  " + strErrMsg;
-                    strErrMsg = " " + string.Format(Properties.Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, 254);
+                    strErrMsg = " " + string.Format(Properties.Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
                     this.textBox_UploadResult.AppendText(Environment.NewLine + ">   " + strErrMsg);
                     strError += Environment.NewLine + "  " + strErrMsg;
                 }
@@ -663,7 +663,7 @@ namespace QuataTix
                 {
                     // The extra 1 is the separator between the folder and the name. For example, a
                     // 60-character name leaves 254 - 60 - 1 = 193 characters for the folder.
-                    int iDownLoadFolderPathMax = 254 - strFileName.Length - 1; // null文字があるので255-1 = 254
+                    int iDownLoadFolderPathMax = Define.MAX_UPLOAD_FILE_PATH_LEN - strFileName.Length - 1; // null文字があるので255-1 = 254
                     // The limit never drops below the root length, because the folder cannot be
                     // shorter than its root.
                     if (strPathRoot.Length > iDownLoadFolderPathMax)
@@ -671,7 +671,7 @@ namespace QuataTix
                         iDownLoadFolderPathMax = strPathRoot.Length;
                     }
 
-                    strErrMsg = string.Format(Properties.Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, 254);
+                    strErrMsg = string.Format(Properties.Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
                     this.textBox_UploadResult.AppendText(Environment.NewLine + ">   " + strErrMsg);
                     strError += Environment.NewLine + "  " + strErrMsg;
                     strErrMsg = string.Format(Properties.Resources.ERR_MSG_保存フォルダパスがx文字以下となるよう保存フォルダを変更してください, iDownLoadFolderPathMax);
