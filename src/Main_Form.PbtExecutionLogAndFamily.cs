@@ -22,21 +22,21 @@ public partial class Main_Form : Form
         if (!Connect_Except_At_Startup())
         {
             uint errorCode = m_LcComHandler.GetErrorCode();
-            // A message box is shown only for codes that are not handled below, except that 16389
-            // also falls in the 0x4000 band that is excluded here. Code 65282 and the 0x40xx codes
-            // get log lines only.
-            if (errorCode != 65282 && (errorCode & 0xFF00) != 16384 && errorCode != 65281 && errorCode != 65283)
+            // A message box is shown only for codes that are not handled below, except that
+            // COM_OPEN_TIMEOUT_ERROR also falls in the 0x4000 band that is excluded here.
+            // APL_NOT_SUPPORT_FW_ERROR and the 0x40xx codes get log lines only.
+            if (errorCode != (uint)ComDefine.ERR_CODE.APL_NOT_SUPPORT_FW_ERROR && (errorCode & 0xFF00) != (uint)ComDefine.ERR_CODE.COM_OPEN_RELATED_ERROR && errorCode != (uint)ComDefine.ERR_CODE.GET_FW_VER_FAIL_ERROR && errorCode != (uint)ComDefine.ERR_CODE.APL_NOT_SUPPORT_EFP_TYPE_ERROR)
             {
                 MessageBox.Show(Resources.ERR_MSG_PBTファイルの実行開始に失敗しました, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
-            // For 65282 the log asks the user to update the software instead of showing a generic
-            // failure.
-            if (errorCode == 65282)
+            // For APL_NOT_SUPPORT_FW_ERROR the log asks the user to update the software instead of
+            // showing a generic failure.
+            if (errorCode == (uint)ComDefine.ERR_CODE.APL_NOT_SUPPORT_FW_ERROR)
             {
                 textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_現在のファームウェアは本アプリで使用できません);
                 textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_最新版ソフトウェアに更新してください);
             }
-            else if (errorCode == 16389)
+            else if (errorCode == (uint)ComDefine.ERR_CODE.COM_OPEN_TIMEOUT_ERROR)
             {
                 textBox_log.AppendText(Environment.NewLine + $"> {Resources.ERR_MSG_PBTファイルの実行開始に失敗しました}({Resources.ERR_MSG_接続タイムアウトエラー})");
             }
@@ -68,14 +68,15 @@ public partial class Main_Form : Form
         // The pre-check fills CfFileInfo with the script stored on the programmer. The error code
         // is read right after this call, and no other call may come between them.
         m_LcComHandler.PbtExecCommand_BeforeCheck(ref CfFileInfo);
-        uint errorCode2 = m_LcComHandler.GetErrorCode();
-        if (errorCode2 == 0)
+        uint execErrorCode = m_LcComHandler.GetErrorCode();
+        if (execErrorCode == 0)
         {
-            // A success code with an empty file name still means no script is stored, so 28933 is
-            // set locally. This makes the shared non-zero exit below close the port.
+            // A success code with an empty file name still means no script is stored, so
+            // FILE_NAME_NON_ERROR is set locally. This makes the shared non-zero exit below close
+            // the port.
             if (string.IsNullOrEmpty(CfFileInfo.strFileName))
             {
-                errorCode2 = 28933u;
+                execErrorCode = (uint)ComDefine.ERR_CODE.FILE_NAME_NON_ERROR;
                 textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません);
                 MessageBox.Show(Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -84,34 +85,34 @@ public partial class Main_Form : Form
                 textBox_log.AppendText(Environment.NewLine + Resources.ERR_MSG_PBTファイル_ + CfFileInfo.strFileName);
             }
         }
-        else if (errorCode2 == 5381)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.PBT_EXEC_UNABLE_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_PBTファイルの実行開始に失敗しました);
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPのスイッチを操作し内部データ消去を完了してください);
             MessageBox.Show(Resources.ERR_MSG_PBTファイルの実行開始に失敗しました + Environment.NewLine + Resources.ERR_MSG_EFPのスイッチを操作し内部データ消去を完了してください, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        else if (errorCode2 == 5377)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.PBT_EXEC_START_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_PBT実行中のためPBTファイルの実行を開始できません);
             MessageBox.Show(Resources.ERR_MSG_PBT実行中のためPBTファイルの実行を開始できません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        else if (errorCode2 == 5378)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.PBT_EXEC_DL_FILE_NON_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません);
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPにプログラムファイルがダウンロードされていません);
             MessageBox.Show(Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません + Environment.NewLine + Resources.ERR_MSG_EFPにプログラムファイルがダウンロードされていません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        else if (errorCode2 == 5379)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.PBT_EXEC_DL_FILE_PBT_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません);
             MessageBox.Show(Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        else if (errorCode2 == 5380)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.PBT_EXEC_DL_FILE_HXW_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPにプログラムファイルがダウンロードされていません);
             MessageBox.Show(Resources.ERR_MSG_EFPにプログラムファイルがダウンロードされていません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        else if (errorCode2 == 28674)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.FILE_SIZE_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません);
             MessageBox.Show(Resources.ERR_MSG_EFPにPBTファイルがダウンロードされていません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -123,7 +124,7 @@ public partial class Main_Form : Form
         }
         // Every failure branch above falls through to this one exit, which closes the port and
         // re-enables the buttons.
-        if (errorCode2 != 0)
+        if (execErrorCode != 0)
         {
             m_LcComHandler.ComPortClose();
             ChangeButtonEnabled(bEnabled: true);
@@ -131,9 +132,9 @@ public partial class Main_Form : Form
         }
         // The start result and error code are read before the progress dialog opens, so a failed
         // start never shows a dialog.
-        bool flag = m_LcComHandler.PbtExecCommand_Start();
-        errorCode2 = m_LcComHandler.GetErrorCode();
-        if (flag)
+        bool bStarted = m_LcComHandler.PbtExecCommand_Start();
+        execErrorCode = m_LcComHandler.GetErrorCode();
+        if (bStarted)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_PBTファイルを実行しています);
         }
@@ -149,22 +150,22 @@ public partial class Main_Form : Form
         ProgThread.StartProgressMarqueeDlgThread(Resources.ERR_MSG_PBTファイルを実行しています, tokenSource);
         // The completion wait runs off the UI thread so the marquee dialog and form stay
         // responsive. The same token source is handed to the dialog for cancelling.
-        bool num = await Task.Run(() => m_LcComHandler.PbtExecCommand_CompCheckTask(tokenSource.Token));
+        bool bCompleted = await Task.Run(() => m_LcComHandler.PbtExecCommand_CompCheckTask(tokenSource.Token));
         // The error code is read before the dialog closes, so nothing else can change it between
         // the wait and the check.
-        errorCode2 = m_LcComHandler.GetErrorCode();
+        execErrorCode = m_LcComHandler.GetErrorCode();
         ProgThread.CloseProgressMarqueeDlgThread();
-        if (num)
+        if (bCompleted)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_PBTファイルの実行が完了しました);
-            textBox_log.AppendText(Environment.NewLine ?? "");
+            textBox_log.AppendText(Environment.NewLine);
         }
-        else if ((errorCode2 & 0xF000) == 16384)
+        else if ((execErrorCode & 0xF000) == (uint)ComDefine.ERR_CODE.COM_RELATED_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_PBTファイル実行結果の取得に失敗しました);
             MessageBox.Show(Resources.ERR_MSG_PBTファイル実行結果の取得に失敗しました, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        else if (errorCode2 == 28681)
+        else if (execErrorCode == (uint)ComDefine.ERR_CODE.FILE_TXT_ENCODE_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_PBTファイルの実行でエラーが発生しました + $"({Resources.ERR_MSG_文字コードが判別出来ませんでした})");
             MessageBox.Show(Resources.ERR_MSG_PBTファイルの実行でエラーが発生しました + Environment.NewLine + $"({Resources.ERR_MSG_文字コードが判別出来ませんでした})", Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -200,7 +201,7 @@ public partial class Main_Form : Form
         textBox_log.Text = "[" + button_LogDisplay.Text + "]";
         if (!m_LcComHandler.ComPortSetting(ComPortName))
         {
-            // 16388 is recorded so later readers of the error code see a port failure, since this
+            // COM_OPEN_ERROR is recorded so later readers of the error code see a port failure, since this
             // path shows no message box.
             m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.COM_OPEN_ERROR);
             m_LcComHandler.ComPortClose();
@@ -215,19 +216,19 @@ public partial class Main_Form : Form
             return;
         }
         // The search area argument 0 selects which file is uploaded here.
-        ComDefine.ERR_CODE eRR_CODE = m_LcComHandler.GetFileInfoSearchArea_ForUpload(ref CfFileInfo, 0);
-        if (eRR_CODE == ComDefine.ERR_CODE.NO_ERROR)
+        ComDefine.ERR_CODE infoErrCode = m_LcComHandler.GetFileInfoSearchArea_ForUpload(ref CfFileInfo, 0);
+        if (infoErrCode == ComDefine.ERR_CODE.NO_ERROR)
         {
             if (string.IsNullOrEmpty(CfFileInfo.strFileName))
             {
                 // A success code with an empty name is turned into FILE_NAME_NON_ERROR so the
                 // non-zero exit below handles it.
-                eRR_CODE = ComDefine.ERR_CODE.FILE_NAME_NON_ERROR;
+                infoErrCode = ComDefine.ERR_CODE.FILE_NAME_NON_ERROR;
                 textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_表示できるLOGファイルがありません);
                 MessageBox.Show(Resources.ERR_MSG_表示できるLOGファイルがありません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
-        else if (eRR_CODE == ComDefine.ERR_CODE.FILE_SIZE_ERROR)
+        else if (infoErrCode == ComDefine.ERR_CODE.FILE_SIZE_ERROR)
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_表示できるLOGファイルがありません);
             MessageBox.Show(Resources.ERR_MSG_表示できるLOGファイルがありません, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -237,30 +238,30 @@ public partial class Main_Form : Form
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_LOGファイルの取得に失敗しました);
             MessageBox.Show(Resources.ERR_MSG_LOGファイルの取得に失敗しました, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
-        if (eRR_CODE != ComDefine.ERR_CODE.NO_ERROR)
+        if (infoErrCode != ComDefine.ERR_CODE.NO_ERROR)
         {
-            m_LcComHandler.SetErrorCode((uint)eRR_CODE);
+            m_LcComHandler.SetErrorCode((uint)infoErrCode);
             m_LcComHandler.ComPortClose();
             ChangeButtonEnabled(bEnabled: true);
             return;
         }
         // An empty upload folder setting falls back to UploadData under the app data folder.
-        string text = UpLoadFileFolder;
+        string strUploadFolder = UpLoadFileFolder;
         if (string.IsNullOrEmpty(UpLoadFileFolder))
         {
-            text = Path.Combine(Define.AppDataFolderDir, "UploadData");
+            strUploadFolder = Path.Combine(Define.AppDataFolderDir, "UploadData");
         }
-        if (!Directory.Exists(text))
+        if (!Directory.Exists(strUploadFolder))
         {
             try
             {
-                Directory.CreateDirectory(text);
+                Directory.CreateDirectory(strUploadFolder);
             }
             catch (Exception)
             {
-                string text2 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
-                textBox_log.AppendText(Environment.NewLine + "> " + text2);
-                MessageBox.Show(text2, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                string strFailMsg = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
+                textBox_log.AppendText(Environment.NewLine + "> " + strFailMsg);
+                MessageBox.Show(strFailMsg, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_DIR_FOUND_ERROR);
                 m_LcComHandler.ComPortClose();
                 ChangeButtonEnabled(bEnabled: true);
@@ -268,123 +269,122 @@ public partial class Main_Form : Form
             }
         }
         // The local copy gets an Up_ prefix; the length checks below include this prefix.
-        string text3 = "Up_" + CfFileInfo.strFileName;
+        string strUpLoadFileName = "Up_" + CfFileInfo.strFileName;
         // The device file name is limited to 183 characters; longer names abort before the local
         // path is built or checked.
         if (CfFileInfo.strFileName.Length > Define.MAX_FILE_NAME_LEN)
         {
             m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_NAME_MAX_LEN_ERROR);
-            string text4 = "";
-            string text5 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
-            textBox_log.AppendText(Environment.NewLine + "> " + text5);
-            text4 = text4 + Environment.NewLine + text5;
-            text5 = string.Format(Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
-            textBox_log.AppendText(Environment.NewLine + "> " + text5);
-            text4 = text4 + Environment.NewLine + text5;
+            string strErrMsg = "";
+            string strLine = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
+            textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+            strErrMsg = strErrMsg + Environment.NewLine + strLine;
+            strLine = string.Format(Resources.ERR_MSG_ファイル名がx文字を超えています, Define.MAX_FILE_NAME_LEN);
+            textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+            strErrMsg = strErrMsg + Environment.NewLine + strLine;
             // Characters that count as two are listed so the user can see why a name that looks
             // short is still over the limit.
             string[] fileNameUtf16DoubleCountCharsArry = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(CfFileInfo.strFileName));
             if (fileNameUtf16DoubleCountCharsArry.Length != 0)
             {
-                text5 = Resources.ERR_MSG_以下の文字は2文字としてカウントされます;
-                textBox_log.AppendText(Environment.NewLine + "> " + text5);
-                text4 = text4 + Environment.NewLine + "  " + text5;
+                strLine = Resources.ERR_MSG_以下の文字は2文字としてカウントされます;
+                textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+                strErrMsg = strErrMsg + Environment.NewLine + "  " + strLine;
                 for (int i = 0; i < fileNameUtf16DoubleCountCharsArry.Length; i++)
                 {
-                    text5 = fileNameUtf16DoubleCountCharsArry[i];
-                    textBox_log.AppendText(Environment.NewLine + ">   " + text5);
-                    text4 = text4 + Environment.NewLine + "  " + text5;
+                    strLine = fileNameUtf16DoubleCountCharsArry[i];
+                    textBox_log.AppendText(Environment.NewLine + ">   " + strLine);
+                    strErrMsg = strErrMsg + Environment.NewLine + "  " + strLine;
                 }
             }
-            MessageBox.Show(text4, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(strErrMsg, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             m_LcComHandler.ComPortClose();
             ChangeButtonEnabled(bEnabled: true);
             return;
         }
-        string text6 = Path.Combine(text, text3);
+        string strUploadFilePath = Path.Combine(strUploadFolder, strUpLoadFileName);
         // The full upload path is checked against 247 characters before anything is written, so a
         // path that is too long stops the upload before any transfer starts.
-        if (text6.Length > Define.MAX_FILE_PATH_LEN)
+        if (strUploadFilePath.Length > Define.MAX_FILE_PATH_LEN)
         {
-            string text4 = "";
+            string strErrMsg = "";
             m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.FILE_PATH_MAX_LEN_ERROR);
-            string pathRoot = Path.GetPathRoot(text);
+            string pathRoot = Path.GetPathRoot(strUploadFolder);
             // If even the drive root plus the file name exceeds 254 characters, no folder choice
             // can help, so no folder length is suggested.
-            if (Path.Combine(pathRoot, text3).Length > Define.MAX_UPLOAD_FILE_PATH_LEN)
+            if (Path.Combine(pathRoot, strUpLoadFileName).Length > Define.MAX_UPLOAD_FILE_PATH_LEN)
             {
-                string text5 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "");
-                textBox_log.AppendText(Environment.NewLine + "> " + text5);
-                text4 = text4 + Environment.NewLine + text5;
-                text5 = " " + string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
-                textBox_log.AppendText(Environment.NewLine + "> " + text5);
-                text4 = text4 + Environment.NewLine + text5;
+                string strLine = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "");
+                textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+                strErrMsg = strErrMsg + Environment.NewLine + strLine;
+                strLine = " " + string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
+                textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+                strErrMsg = strErrMsg + Environment.NewLine + strLine;
             }
             else
             {
                 // The folder may be at most 254 minus the file name minus one separator; e.g. a
                 // 200-character file name leaves 53 characters for the folder.
-                int num = Define.MAX_UPLOAD_FILE_PATH_LEN - text3.Length - 1;
+                int nFolderPathMax = Define.MAX_UPLOAD_FILE_PATH_LEN - strUpLoadFileName.Length - 1;
                 // The suggested limit never drops below the drive root, because no folder can be
                 // shorter than its root.
-                if (pathRoot.Length > num)
+                if (pathRoot.Length > nFolderPathMax)
                 {
-                    num = pathRoot.Length;
+                    nFolderPathMax = pathRoot.Length;
                 }
-                string text5 = string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
-                textBox_log.AppendText(Environment.NewLine + "> " + text5);
-                text4 = text4 + Environment.NewLine + text5;
-                text5 = string.Format(Resources.ERR_MSG_保存フォルダパスがx文字以下となるよう保存フォルダを変更してください, num);
-                textBox_log.AppendText(Environment.NewLine + "> " + text5);
-                text4 = text4 + Environment.NewLine + text5;
+                string strLine = string.Format(Resources.ERR_MSG_アップロードファイルのパスの長さが制限_x文字_を超えています, Define.MAX_UPLOAD_FILE_PATH_LEN);
+                textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+                strErrMsg = strErrMsg + Environment.NewLine + strLine;
+                strLine = string.Format(Resources.ERR_MSG_保存フォルダパスがx文字以下となるよう保存フォルダを変更してください, nFolderPathMax);
+                textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+                strErrMsg = strErrMsg + Environment.NewLine + strLine;
                 // When the limit equals the root length, only the root itself fits, so the root is
                 // shown as the example folder.
-                if (pathRoot.Length == num)
+                if (pathRoot.Length == nFolderPathMax)
                 {
-                    text5 = $" ({Resources.ERR_MSG_例}: {pathRoot})";
-                    textBox_log.AppendText(text5 ?? "");
-                    text4 += text5;
+                    strLine = $" ({Resources.ERR_MSG_例}: {pathRoot})";
+                    textBox_log.AppendText(strLine);
+                    strErrMsg += strLine;
                 }
             }
-            string[] fileNameUtf16DoubleCountCharsArry2 = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(text6));
-            if (fileNameUtf16DoubleCountCharsArry2.Length != 0)
+            string[] fileNameUtf16DoubleCountCharsArry = GlobalUtilities.GetFileNameUtf16DoubleCountCharsArry(Path.GetFileName(strUploadFilePath));
+            if (fileNameUtf16DoubleCountCharsArry.Length != 0)
             {
-                string text5 = Resources.ERR_MSG_以下の文字は2文字としてカウントされます;
-                textBox_log.AppendText(Environment.NewLine + "> " + text5);
-                text4 = text4 + Environment.NewLine + "  " + text5;
-                for (int j = 0; j < fileNameUtf16DoubleCountCharsArry2.Length; j++)
+                string strLine = Resources.ERR_MSG_以下の文字は2文字としてカウントされます;
+                textBox_log.AppendText(Environment.NewLine + "> " + strLine);
+                strErrMsg = strErrMsg + Environment.NewLine + "  " + strLine;
+                for (int j = 0; j < fileNameUtf16DoubleCountCharsArry.Length; j++)
                 {
-                    text5 = fileNameUtf16DoubleCountCharsArry2[j];
-                    textBox_log.AppendText(Environment.NewLine + ">   " + text5);
-                    text4 = text4 + Environment.NewLine + "  " + text5;
+                    strLine = fileNameUtf16DoubleCountCharsArry[j];
+                    textBox_log.AppendText(Environment.NewLine + ">   " + strLine);
+                    strErrMsg = strErrMsg + Environment.NewLine + "  " + strLine;
                 }
             }
-            MessageBox.Show(text4, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(strErrMsg, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             m_LcComHandler.ComPortClose();
             ChangeButtonEnabled(bEnabled: true);
             return;
         }
-        string text7 = string.Format(Resources.ERR_MSG_xファイルデータをアップロードしています, "LOG");
-        textBox_log.AppendText(Environment.NewLine + "> " + text7);
+        string strMsg = string.Format(Resources.ERR_MSG_xファイルデータをアップロードしています, "LOG");
+        textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
         ProgThread = new ProgressThread();
         ProgThread.StartProgressDlgThread("LOG" + Resources.ERR_MSG_ファイルアップロード, 
         (int)CfFileInfo.dwFileSize, tokenSource);
         // Progress<int> is created on the UI thread, so ShowLogUploadProgressBar runs there even
         // though reports come from the worker task.
         Progress<int> progress = new Progress<int>(ShowLogUploadProgressBar);
-        ComDefine.ERR_CODE eRR_CODE2 = await Task.Run(() => TaskLogFileUpLoad(progress, text, text3, CfFileInfo.dwFileSize, tokenSource.Token));
-        if (eRR_CODE2 == ComDefine.ERR_CODE.NO_ERROR)
+        ComDefine.ERR_CODE uploadErrCode = await Task.Run(() => TaskLogFileUpLoad(progress, strUploadFolder, strUpLoadFileName, CfFileInfo.dwFileSize, tokenSource.Token));
+        if (uploadErrCode == ComDefine.ERR_CODE.NO_ERROR)
         {
-            string text8 = Path.Combine(text, text3);
-            text7 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードが完了しました, "LOG");
-            textBox_log.AppendText(Environment.NewLine + "> " + text7);
-            textBox_log.AppendText(Environment.NewLine + ">  (" + text8 + ")");
+            strMsg = string.Format(Resources.ERR_MSG_xファイルデータのアップロードが完了しました, "LOG");
+            textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
+            textBox_log.AppendText(Environment.NewLine + ">  (" + strUploadFilePath + ")");
         }
         else
         {
-            text7 = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
-            textBox_log.AppendText(Environment.NewLine + "> " + text7);
-            MessageBox.Show(text7, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            strMsg = string.Format(Resources.ERR_MSG_xファイルデータのアップロードに失敗しました, "LOG");
+            textBox_log.AppendText(Environment.NewLine + "> " + strMsg);
+            MessageBox.Show(strMsg, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         // The port is closed before the dialog is dismissed, on both success and failure.
         if (m_LcComHandler.ComPortIsOpen())
@@ -392,16 +392,15 @@ public partial class Main_Form : Form
             m_LcComHandler.ComPortClose();
         }
         ProgThread.CloseProgressDlgThread();
-        if (eRR_CODE2 != ComDefine.ERR_CODE.NO_ERROR)
+        if (uploadErrCode != ComDefine.ERR_CODE.NO_ERROR)
         {
-            m_LcComHandler.SetErrorCode((uint)eRR_CODE2);
+            m_LcComHandler.SetErrorCode((uint)uploadErrCode);
             ChangeButtonEnabled(bEnabled: true);
             return;
         }
-        string text9 = Path.Combine(text, text3);
         // The file is checked again after upload, because a success code alone does not guarantee
         // the file was written.
-        if (!File.Exists(text9))
+        if (!File.Exists(strUploadFilePath))
         {
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_LOGファイルの表示に失敗しました);
             MessageBox.Show(Resources.ERR_MSG_LOGファイルの表示に失敗しました, Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -415,7 +414,7 @@ public partial class Main_Form : Form
             Process.Start(new ProcessStartInfo
             {
                 FileName = "explorer.exe",
-                Arguments = "\"" + text9 + "\"",
+                Arguments = "\"" + strUploadFilePath + "\"",
                 UseShellExecute = true
             });
             textBox_log.AppendText(Environment.NewLine + "> " + Resources.ERR_MSG_LOGファイルを既定のアプリで表示しました);
@@ -449,18 +448,18 @@ public partial class Main_Form : Form
     /// </summary>
     private void ComboBox_Famry_SelectedValueChanged(object sender, EventArgs e)
     {
-        string text = "";
+        string strFamilyName = "";
         if (comboBox_Famry.Text == "RX(Little)")
         {
-            text = "RX";
+            strFamilyName = "RX";
         }
         else if (comboBox_Famry.Text == "RX(Big)")
         {
-            text = "RX";
+            strFamilyName = "RX";
         }
         // When a project is open, every change resets the form. Without a project, a reset happens
         // only on a real family change or when no group has been chosen yet.
-        if (bProjectOpen || (!bProjectOpen && mcu_information.FamilyName != text) || (!bProjectOpen && comboBox_Group.Text == ""))
+        if (bProjectOpen || (!bProjectOpen && mcu_information.FamilyName != strFamilyName) || (!bProjectOpen && comboBox_Group.Text == ""))
         {
             Change_Famry();
         }
@@ -539,64 +538,64 @@ public partial class Main_Form : Form
         }
         // Display names map to a family name and a Series. The family picks XML entries, and
         // Series chooses among R8C entries by MCUType.
-        string text = comboBox_Famry.Text;
-        if (text == "R8C(R8C/1x)")
+        string strFamilyName = comboBox_Famry.Text;
+        if (strFamilyName == "R8C(R8C/1x)")
         {
             Series = "R8C1x";
-            text = "R8C";
+            strFamilyName = "R8C";
         }
-        else if (text == "R8C(R8C/2x)")
+        else if (strFamilyName == "R8C(R8C/2x)")
         {
             Series = "R8C2x";
-            text = "R8C";
+            strFamilyName = "R8C";
         }
-        else if (text == "R8C(R8C/3x)")
+        else if (strFamilyName == "R8C(R8C/3x)")
         {
             Series = "R8C3x";
-            text = "R8C";
+            strFamilyName = "R8C";
         }
-        else if (text == "R8C(R8C/Lx)")
+        else if (strFamilyName == "R8C(R8C/Lx)")
         {
             Series = "R8CLx";
-            text = "R8C";
+            strFamilyName = "R8C";
         }
-        else if (text == "R8C(R8C/Mx)")
+        else if (strFamilyName == "R8C(R8C/Mx)")
         {
             Series = "R8CMx";
-            text = "R8C";
+            strFamilyName = "R8C";
         }
-        else if (text == "RX(Little)")
+        else if (strFamilyName == "RX(Little)")
         {
             Series = "RX_L";
-            text = "RX";
+            strFamilyName = "RX";
         }
-        else if (text == "RX(Big)")
+        else if (strFamilyName == "RX(Big)")
         {
             Series = "RX_B";
-            text = "RX";
+            strFamilyName = "RX";
         }
         else
         {
-            Series = text;
+            Series = strFamilyName;
         }
-        mcu_information.FamilyName = text;
+        mcu_information.FamilyName = strFamilyName;
         // RX and RL78 take any entry of the family, while other families need MCUType to equal
         // Series. If several entries match, the last one wins.
         foreach (XElement item in XmlData.Elements())
         {
-            if (text == item.Element("FamilyName").Value)
+            if (strFamilyName == item.Element("FamilyName").Value)
             {
                 string value = item.Element("MCUType").Value;
-                if (text == "RX" || text == "RL78")
+                if (strFamilyName == "RX" || strFamilyName == "RL78")
                 {
-                    mcu_information.List = item.Element("List").Value.ToString();
-                    mcu_information.Efp = item.Element("Efp").Value.ToString();
+                    mcu_information.List = item.Element("List").Value;
+                    mcu_information.Efp = item.Element("Efp").Value;
                     textBox_EFP_Type.Text = mcu_information.Efp;
                 }
                 else if (Series == value)
                 {
-                    mcu_information.List = item.Element("List").Value.ToString();
-                    mcu_information.Efp = item.Element("Efp").Value.ToString();
+                    mcu_information.List = item.Element("List").Value;
+                    mcu_information.Efp = item.Element("Efp").Value;
                     textBox_EFP_Type.Text = mcu_information.Efp;
                 }
             }
