@@ -1989,7 +1989,7 @@ namespace QuataTix
                 // Status 0x1500 means the device is still working. The timeouts are set again and
                 // the wait repeats. Status 0 ends the wait with success, and any other status
                 // closes the port.
-                if (u32ErrorCode == 0x1500)
+                if (u32ErrorCode == (uint)ComDefine.ERR_CODE.PBT_EXEC_RUNNING)
                 {
                     SetComPortTimeout(600000);
                     SetComTimeOut(600);

@@ -399,7 +399,7 @@ namespace QuataTix
                 // The error code from GetUpLoadFileAreaInfoList decides the outcome. "No data"
                 // closes the form. "Device data changed" keeps the form open with the refreshed
                 // list so the user can choose again. Any other failure closes the form.
-                if (0x9001u == m_LcComHandler.GetErrorCode())    // アップロード出来るデータがない
+                if ((uint)ComDefine.ERR_CODE.UPLOAD_CANCEL_ERROR == m_LcComHandler.GetErrorCode())    // アップロード出来るデータがない
                 {
                     textBox_UploadResult.AppendText(Environment.NewLine + "> " + Properties.Resources.ERR_MSG_アップロード出来るファイルデータがありません + Environment.NewLine +
                                                                                "> " + Properties.Resources.ERR_MSG_EFP内部データのアップロードを中止します);
@@ -407,7 +407,7 @@ namespace QuataTix
                     // The return below then runs on a closed form.
                     Close();
                 }
-                else if (0x9002u == m_LcComHandler.GetErrorCode())    // ファイル情報更新
+                else if ((uint)ComDefine.ERR_CODE.UPLOAD_CHANGE_INFO_ERROR == m_LcComHandler.GetErrorCode())    // ファイル情報更新
                 {
                     textBox_UploadResult.AppendText(Environment.NewLine + "> " + Properties.Resources.ERR_MSG_EFPの内部データが更新されました + Environment.NewLine +
                                                                                "> " + Properties.Resources.ERR_MSG_アップロードするファイルを確認してください);
@@ -760,7 +760,7 @@ namespace QuataTix
                     {   // 正常終了
                         this.textBox_UploadResult.AppendText(Environment.NewLine);
                     }
-                    else if ((eRet == 0x7002u)
+                    else if ((eRet == (uint)ComDefine.ERR_CODE.FILE_SIZE_ERROR)
                           && (g_UploadFileInfoList[i].eFileType == ComDefine.FILE_TYPE.FileType_NON))
                     {   // ファイルサイズ異常（ユーザファイルエリアに無保存だった場合は正常扱いとしている）
                         m_LcComHandler.SetErrorCode((uint)ComDefine.ERR_CODE.NO_ERROR);
