@@ -13,7 +13,7 @@ using Xunit;
 namespace QuataTix.Tests
 {
     /// <summary>
-    /// Update checks, downloads and web pages (issue 5), driven through Main_Form's handlers against the
+    /// Update checks, downloads and web pages, driven through Main_Form's handlers against the
     /// site stand-in: a copy of stubs/site served by python3's http.server on a free port of 127.0.0.1.
     /// The committed LC2.info offers a newer program; Offer(Ours) makes the site's program the running one.
     /// </summary>
