@@ -131,7 +131,7 @@ namespace QuataTix
                 return;
             }
             // 登録済みのファイルチェック
-            int num = 1;
+            int nFileNo = 1;
             foreach (Define.PROGRAM_FILES data in Program_Files)
             {
                 if (string.IsNullOrEmpty(data.FullFileName) != true)
@@ -139,12 +139,12 @@ namespace QuataTix
                     string sErrMsg = "";
                     if (f.CheckProgramFile_GetErrMsg(data.FullFileName, false, ref sErrMsg) != FileExChang.eResult.OK)
                     {
-                        MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_プログラムファイルx_, num) + Environment.NewLine + "  " + sErrMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(string.Format(Properties.Resources.ERR_MSG_プログラムファイルx_, nFileNo) + Environment.NewLine + "  " + sErrMsg, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         ChangeButtonEnabled(true);
                         return;
                     }
                 }
-                num++;
+                nFileNo++;
             }
             // チェックサム詳細表示
             CheckSumCalculation_Form flm = new CheckSumCalculation_Form(Program_Files);

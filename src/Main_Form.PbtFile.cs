@@ -303,7 +303,7 @@ namespace QuataTix
         /// </summary>
         private void Button_MakePbt_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool bPbtRegistered = false;
             if (string.IsNullOrEmpty(textBox_ProjectName.Text))
             {
                 MessageBox.Show(Properties.Resources.ERR_MSG_プロジェクト名称が空欄です, Properties.Resources.ERR_MSG_エラー, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -313,7 +313,7 @@ namespace QuataTix
             //プロジェクトファイルにPBTの情報がある場合は、デバイス設定のPBT生成タブに情報を保持
             if (PBT_RegistrationStatus == 1)
             {
-                flag = true;
+                bPbtRegistered = true;
 
                 string[] work1 = Project_File.PBT_DATA1.Split('/');
                 string[] work2 = Project_File.PBT_DATA2.Split('/');
@@ -432,7 +432,7 @@ namespace QuataTix
                 backup_filename = str_d[2];
             }
             //プログラムファイルコピー／PBTファイルの生成用ダイアログを起動
-            MakePBT_Form pro = new MakePBT_Form(flag, mcu_information, Program_Files, backup_filename, pbt_setting_stete, textBox_ProjectName.Text, PBTFileFolder);
+            MakePBT_Form pro = new MakePBT_Form(bPbtRegistered, mcu_information, Program_Files, backup_filename, pbt_setting_stete, textBox_ProjectName.Text, PBTFileFolder);
             pro.ShowDialog();
 
             //戻り値取得
