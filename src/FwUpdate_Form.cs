@@ -492,7 +492,7 @@ namespace QuataTix
                             // Element(...) returns null for a missing tag, so the resulting
                             // NullReferenceException is caught by the outer catch and shown as a
                             // site error.
-                            string hAppName = hXe.Element(Define.INFOFILE_TAG_NAME).Value.ToString();
+                            string hAppName = hXe.Element(Define.INFOFILE_TAG_NAME).Value;
                             if (hAppName == Define.INFOFILE_TAG_NAME_APP)
                             {
                                 // アプリケーションのタグの場合

@@ -686,7 +686,7 @@ namespace QuataTix
             }
 
             //ファイル名の抽出
-            strFileName = Path.GetFileName(strFilePath.ToString());
+            strFileName = Path.GetFileName(strFilePath);
 
             //ファイル名に使えない文字が含まれていたらエラー
             if (GlobalUtilities.HasInvalidFileNameChars(strFileName) == true)
@@ -1200,7 +1200,7 @@ namespace QuataTix
             }
 
             //ファイル名の抽出
-            strFileName = Path.GetFileName(strFilePath.ToString());
+            strFileName = Path.GetFileName(strFilePath);
 
             //ファイル名に使えない文字が含まれていたらエラー
             if (GlobalUtilities.HasInvalidFileNameChars(strFileName) == true)

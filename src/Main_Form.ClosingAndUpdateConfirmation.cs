@@ -303,7 +303,7 @@ namespace QuataTix
                 foreach (XElement ServiceElm in UpdateXmlData.Elements())
                 {
                     //要素名を見て判断
-                    identifie = ServiceElm.Element("Name").Value.ToString();
+                    identifie = ServiceElm.Element("Name").Value;
                     if (identifie == "EFP-LC2_Download_Manager")       // 起動型番判定
                     {
                         Info_File_Info.APP_TYPE = ServiceElm.Element("UpDateType").Value;

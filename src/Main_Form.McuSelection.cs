@@ -33,8 +33,8 @@ namespace QuataTix
             foreach (XElement entry in XmlMCUData.Elements())
             {
                 // グループの名称を取得
-                strGroup = entry.Element("Groupname").Value.ToString();
-                strSeries = entry.Element("MCUType").Value.ToString();
+                strGroup = entry.Element("Groupname").Value;
+                strSeries = entry.Element("MCUType").Value;
                 // For R8C1x and R8C2x, entries of both types share one list, so only groups whose
                 // MCUType equals the selected Series are added.
                 if (Series == "R8C1x" || Series == "R8C2x")
@@ -164,10 +164,10 @@ namespace QuataTix
             // MCUのリストを走査してMCUのタイプ、MCUの名称を取得
             foreach (XElement entry in XmlMCUData.Elements())
             {
-                if (entry.Element("Groupname").Value.ToString() == mcu_information.GroupName)
+                if (entry.Element("Groupname").Value == mcu_information.GroupName)
                 {
-                    mcu_information.MCU_Type = entry.Element("MCUType").Value.ToString();
-                    string strMcutypelabel = entry.Element("ProductName").Value.ToString();
+                    mcu_information.MCU_Type = entry.Element("MCUType").Value;
+                    string strMcutypelabel = entry.Element("ProductName").Value;
                     comboBox_McuName.Items.Add(strMcutypelabel);
                 }
             }
@@ -281,7 +281,7 @@ namespace QuataTix
                 // Only the first entry whose ProductName matches is wanted, but the loop does not
                 // stop there; a later entry with the same ProductName overwrites every field set
                 // for the first.
-                if (entry.Element("ProductName").Value.ToString() == mcu_information.MCU_Name)
+                if (entry.Element("ProductName").Value == mcu_information.MCU_Name)
                 {
                     // マイコンID
                     string[] strArray = entry.Element("MCUId").Value.Split(new char[] { ',' });
@@ -442,7 +442,7 @@ namespace QuataTix
                     }
 
                     // IdCheck
-                    string[] strIdCheckArray = entry.Element("IdCheck").Value.ToString().Split(new char[] { ',' });
+                    string[] strIdCheckArray = entry.Element("IdCheck").Value.Split(new char[] { ',' });
                     mcu_information.IdCheck = int.Parse(strIdCheckArray[0]);
                     if (strIdCheckArray[0] == "0")
                     {

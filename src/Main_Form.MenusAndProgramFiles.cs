@@ -333,7 +333,7 @@ namespace QuataTix
             foreach (XElement      row in XmlData.Elements())
             {
                 string              nowParent = "";
-                nowParent = row.Element("FamilyName").Value.ToString();
+                nowParent = row.Element("FamilyName").Value;
                 if (nowParent != lastParent)
                 {
                     if (nowParent == "R8C")

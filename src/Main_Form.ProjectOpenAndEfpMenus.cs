@@ -567,9 +567,9 @@ namespace QuataTix
                 // because the reset above does not touch it.
                 foreach (XElement item in this.XmlMCUData.Elements())
                 {
-                    if (item.Element("ProductName").Value.ToString() == mcu_information.MCU_Name)
+                    if (item.Element("ProductName").Value == mcu_information.MCU_Name)
                     {
-                        this.mcu_information.GroupName = item.Element("Groupname").Value.ToString();
+                        this.mcu_information.GroupName = item.Element("Groupname").Value;
                     }
                 }
                 this.comboBox_Group.Text = this.mcu_information.GroupName;
