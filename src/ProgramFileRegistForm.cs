@@ -1337,9 +1337,9 @@ namespace QuataTix
             //Mcu Romブロック数の算出
             BlockCount = 0;
             // A nonzero Type marks an area that was filled in.
-            if (MemoryRomAreaInfo[0].Type != 0) { BlockCount += MemoryRomAreaInfo[0].u32BlockNum; }
-            if (MemoryRomAreaInfo[1].Type != 0) { BlockCount += MemoryRomAreaInfo[1].u32BlockNum; }
-            if (MemoryRomAreaInfo[2].Type != 0) { BlockCount += MemoryRomAreaInfo[2].u32BlockNum; }
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_CF].Type != 0) { BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_CF].u32BlockNum; }
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_DF].Type != 0) { BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_DF].u32BlockNum; }
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_UB].Type != 0) { BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_UB].u32BlockNum; }
             // The array length must match the number of entries GetFlashMemoryBlockInfo writes:
             // the counted code flash blocks, plus the data flash count, plus one user boot block.
             // A larger count there would index past the end.
@@ -1469,17 +1469,17 @@ namespace QuataTix
 
             //Mcu Romブロック数の算出
             BlockCount = 0;
-            if (MemoryRomAreaInfo[0].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_CF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[0].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_CF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[1].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_DF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[1].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_DF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[2].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_UB].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[2].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_UB].u32BlockNum;
             }
             MemoryRomBlockInfo = new MemoryBlockInfo[BlockCount];
 
@@ -1608,17 +1608,17 @@ namespace QuataTix
 
             //Mcu Romブロック数の算出
             BlockCount = 0;
-            if (MemoryRomAreaInfo[0].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_CF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[0].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_CF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[1].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_DF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[1].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_DF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[2].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_UB].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[2].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_UB].u32BlockNum;
             }
             MemoryRomBlockInfo = new MemoryBlockInfo[BlockCount];
 
@@ -1737,17 +1737,17 @@ namespace QuataTix
 
             //Mcu Romブロック数の算出
             BlockCount = 0;
-            if (MemoryRomAreaInfo[0].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_CF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[0].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_CF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[1].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_DF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[1].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_DF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[2].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_UB].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[2].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_UB].u32BlockNum;
             }
             MemoryRomBlockInfo = new MemoryBlockInfo[BlockCount];
 
@@ -2097,17 +2097,17 @@ namespace QuataTix
 
             //Mcu Romブロック数の算出
             BlockCount = 0;
-            if (MemoryRomAreaInfo[0].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_CF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[0].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_CF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[1].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_DF].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[1].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_DF].u32BlockNum;
             }
-            if (MemoryRomAreaInfo[2].Type != 0)
+            if (MemoryRomAreaInfo[MEM_AREA_INFO_UB].Type != 0)
             {
-                BlockCount += MemoryRomAreaInfo[2].u32BlockNum;
+                BlockCount += MemoryRomAreaInfo[MEM_AREA_INFO_UB].u32BlockNum;
             }
             MemoryRomBlockInfo = new MemoryBlockInfo[BlockCount];
 
@@ -2219,9 +2219,9 @@ namespace QuataTix
             pMemAreaInfo[MEM_AREA_INFO_CF].u32StartAddr = (uint)uRomStartAddress;
             // Index 0 is MEM_AREA_INFO_CF. The code flash area is always filled in, whatever
             // RomSize holds.
-            pMemAreaInfo[0].u32EndAddr = (uint)uRomEndAddress;
-            pMemAreaInfo[0].u32Size = (uint)u64Size;
-            pMemAreaInfo[0].u32BlockNum = (uint)BlockCount;
+            pMemAreaInfo[MEM_AREA_INFO_CF].u32EndAddr = (uint)uRomEndAddress;
+            pMemAreaInfo[MEM_AREA_INFO_CF].u32Size = (uint)u64Size;
+            pMemAreaInfo[MEM_AREA_INFO_CF].u32BlockNum = (uint)BlockCount;
             if (mcu_information.DFSize != "")
             {
                 strRomStartAddress = mcu_information.DFStartAddress;
@@ -2238,9 +2238,9 @@ namespace QuataTix
                 BlockCount = short.Parse(bword[1]);
                 pMemAreaInfo[MEM_AREA_INFO_DF].Type = MEM_AREA_TYPE_DF;
                 pMemAreaInfo[MEM_AREA_INFO_DF].u32StartAddr = (uint)uRomStartAddress;
-                pMemAreaInfo[1].u32EndAddr = (uint)uRomEndAddress;
-                pMemAreaInfo[1].u32Size = (uint)u64Size;
-                pMemAreaInfo[1].u32BlockNum = (uint)BlockCount;
+                pMemAreaInfo[MEM_AREA_INFO_DF].u32EndAddr = (uint)uRomEndAddress;
+                pMemAreaInfo[MEM_AREA_INFO_DF].u32Size = (uint)u64Size;
+                pMemAreaInfo[MEM_AREA_INFO_DF].u32BlockNum = (uint)BlockCount;
             }
             if (mcu_information.UserBootStart != "")
             {
@@ -2255,9 +2255,9 @@ namespace QuataTix
                 BlockCount = 1;
                 pMemAreaInfo[MEM_AREA_INFO_UB].Type = MEM_AREA_TYPE_UB;
                 pMemAreaInfo[MEM_AREA_INFO_UB].u32StartAddr = (uint)uRomStartAddress;
-                pMemAreaInfo[2].u32EndAddr = (uint)uRomEndAddress;
-                pMemAreaInfo[2].u32Size = (uint)u64Size;
-                pMemAreaInfo[2].u32BlockNum = (uint)BlockCount;
+                pMemAreaInfo[MEM_AREA_INFO_UB].u32EndAddr = (uint)uRomEndAddress;
+                pMemAreaInfo[MEM_AREA_INFO_UB].u32Size = (uint)u64Size;
+                pMemAreaInfo[MEM_AREA_INFO_UB].u32BlockNum = (uint)BlockCount;
             }
         }
 
