@@ -213,15 +213,15 @@ namespace QuataTix
 			//1. 先にUTF-7, ASCII確認
 			try {
 				// UTF-7 goes first because any pure 7-bit file that is not valid UTF-7 fails the
-				// round trip and falls through to the ASCII check. Some 7-bit files do survive the
-				// round trip and are reported as UTF-7, which GetTextFileEncoding then rejects.
+				// round trip and falls through to the ASCII check. A file that UTF-7 reads as the
+				// same text as ASCII does is plain ASCII, and falls through too.
 				encoding = System.Text.Encoding.UTF7;
 				str1 = encoding.GetString(byFileData);
 				byte1 = encoding.GetBytes(str1);
 				// Detection works by round trip: decode, encode again, and compare byte for byte.
 				// A candidate is accepted only if nothing was lost or replaced. A throw from a
 				// strict decoder is swallowed, and the next candidate is tried.
-				if (StructuralComparisons.StructuralEqualityComparer.Equals(byFileData, byte1)) {
+				if (StructuralComparisons.StructuralEqualityComparer.Equals(byFileData, byte1) && str1 != Encoding.ASCII.GetString(byFileData)) {
 					strEncoding = "UTF7";
 					return encoding;
 				}

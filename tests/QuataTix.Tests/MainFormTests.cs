@@ -356,6 +356,11 @@ namespace QuataTix.Tests
                 Assert.Equal(-1, C<ComboBox>(form, "comboBox_DownLoadType").SelectedIndex);
                 Assert.False(C<Button>(form, "button_StartDownload").Enabled);
                 Assert.False(C<Button>(form, "button_ReleasePbtFile").Enabled);
+
+                // Plain 7-bit text (letters, digits, commas, dots) is read as ASCII.
+                pbt = Pbt(Ui.TempDir("pbt"), "plain.pbt", 0, "p,a.mot,1000,1027\r\n");
+                Assert.Equal("", ReferencePbt(form, pbt));
+                Assert.Equal(pbt, C<TextBox>(form, "textBox_PbtFile").Text);
             }
             finally { if (!form.IsDisposed) Ui.Close(form); }
         }
